@@ -1,0 +1,49 @@
+ 
+namespace Veltario.TALRARA
+{
+   /// <summary>
+   /// One adjustment reason code per language and effective date. All fields start as empty
+   /// strings, so an unset field reads as "" rather than null.
+   /// </summary>
+   class AdjustmentReasonCodes
+    {
+
+       public AdjustmentReasonCodes()
+        {
+
+        }
+
+
+       string _Code = string.Empty;
+       internal string Code
+       {
+          get { return _Code; }
+          set { _Code = value; }
+       }
+
+
+       string _LanguageCode= string.Empty;
+       internal string LanguageCode
+       {
+           get { return _LanguageCode; }
+           set { _LanguageCode = value; }
+       }
+
+
+       string _EffectiveDate = string.Empty;
+       internal string EffectiveDate
+       {
+           get { return _EffectiveDate; }
+           set { _EffectiveDate = value; }
+       }
+
+       string _Description = string.Empty;
+       internal string Description
+       {
+           get { return _Description; }
+           set { _Description = value; }
+       }
+
+
+    }
+}
