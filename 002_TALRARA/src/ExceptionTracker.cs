@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Reflection;
-using log4net;
 using VeltaRio.Utilities.ZipHelper;
 using ZaldetiaFTP;
 using TALRARA.DMS;
@@ -318,7 +318,7 @@ namespace TALRARA
                 ZaldetiaFtpClient ftpClient = new ZaldetiaFtpClient();
                 try
                 {
-                    ftpClient.Server = FTP_SERVER;
+                    ftpClient.Server = ConfigurationManager.AppSettings["FtpServer"] ?? FTP_SERVER;
                     ftpClient.Username = FTP_USERNAME;
                     ftpClient.Password = FTP_PASSWORD;
                     // This value is passed unchanged to ZaldetiaFtpClient; the unit is set by that

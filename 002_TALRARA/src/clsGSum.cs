@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using GWMProcessStandardCodes;
-using System.Web.Services;
 using TALRARA;
 using TALRARA.Common;
 

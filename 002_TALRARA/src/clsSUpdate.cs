@@ -39,7 +39,7 @@ namespace TALRARA
                 using (System.Xml.XmlWriter oWriter = System.Xml.XmlWriter.Create(FileName, oWriterSettings))
                 {
                     oWriter.WriteStartDocument();
-                    Common.XmlHelper.WriteStarEnvelope("GetStandardCodes", "http://www.starstandards.org/STAR v1.01/GetStandardCodes.xsd", string.Empty, oWriter);
+                    XmlHelper.WriteStarEnvelope("GetStandardCodes", "http://www.starstandards.org/STAR v1.01/GetStandardCodes.xsd", string.Empty, oWriter);
 
                     // The timestamp is taken from the local clock at the moment the file is
                     // written.

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
-using VeltaRio.Common;
-using Veltario.Common_RENLAVIO;
 using Safe.Veltario.Common;
 
 namespace TALRARA
@@ -1287,7 +1285,7 @@ namespace TALRARA
         
         private bool NetItemExists(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, string ServiceCode)
         {
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -1328,7 +1326,7 @@ namespace TALRARA
 
         private bool SubletExits(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, int SubletNum)
         {
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -1466,7 +1464,7 @@ namespace TALRARA
         {
             string value = string.Empty;
 
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -1510,7 +1508,7 @@ namespace TALRARA
         {
             string value = string.Empty;
 
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using GWMProcessStandardCodes;
 
 using System.Windows;
 using System.Windows.Forms;
@@ -10,6 +9,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using PrintPreview = TALRARA.Common.CacheManager.PrintPreview;
 
 namespace TALRARA
 {

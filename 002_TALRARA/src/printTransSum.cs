@@ -6,7 +6,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using GWM.Properties;
+using TALRARA.Properties;
+using PrintPreview = TALRARA.Common.CacheManager.PrintPreview;
 
 namespace TALRARA
 {

@@ -873,7 +873,12 @@ namespace Safe.Veltario.Common
 		
 		public DateTime FidGetDatePacked(string Field, bool Precise)
 		{
-			string value = FidGet(Field).Trim();
+			return FidGetDatePacked(Field, Precise, 0);
+		}
+		
+		public DateTime FidGetDatePacked(string Field, bool Precise, int Index)
+		{
+			string value = FidGet(Field, Index).Trim();
 			
 			// An empty field is unpacked as 0. Non-numeric text still throws from int.Parse.
 			if (value.Length == 0)

@@ -23,7 +23,12 @@ namespace Safe.Veltario.Common
         AVBRANDOM = 2,
         AVBINDEXED = 3,
         AVBSDFOUT = 4,
-        AVBSDFIN = 5
+        AVBSDFIN = 5,
+        AVBINPUT = 6,
+        AVBINPUTOUTPUT = 7,
+        AVBFM_INPUT1 = AVBINPUT,
+        AVBFM_IOUPDATE1 = AVBINPUTOUTPUT,
+        AREAD = AVBINPUT
     }
     // File flags
     public enum AVBFILEFLAGS // as int
@@ -35,14 +40,20 @@ namespace Safe.Veltario.Common
         AVBLOCKED = 0x1000,	/* file is open in lock mode */
         AVBREADONLY = 0x2000,	/* file is in exclusive read mode */
         AVBUNBUFF = 0x4000, /* file is in unbuffered mode */
-        AVBNOCR = 0x8000      /* file is in no crlf mode */
+        AVBNOCR = 0x8000,      /* file is in no crlf mode */
+        NONE = 0,
+        AVBFF_NONE = NONE
     }
     // Positioning options
     public enum AVBPOSNFLAGS // as int
     {
         PARTIAL = 0x8,
         EXACT = 0x100,
-        DESCENDING = 0x400
+        DESCENDING = 0x400,
+        AVBGENERIC = 0x0,
+        AVBPF_GE = AVBGENERIC,
+        AVBDIRECT = EXACT,
+        AVBPF_FIRST = 0x1
     }
     // Reading/writing options
     public enum AVBREADWRITEFLAGS // as int
@@ -52,7 +63,16 @@ namespace Safe.Veltario.Common
         /// ADVANCE is zero, so it is the default when NOADVANCE is not set and cannot be tested
         /// with a bitwise AND.
         /// </summary>
-        ADVANCE = 0x0
+        ADVANCE = 0x0,
+        AVBEXCLUSIVE = 0x10,
+        AVBRW_SINGLELOCK = 0x20,
+        AVBRW_LOCKREAD = 0x40
+    }
+    // Date packing units
+    public enum AVBJDUNITS
+    {
+        AVB_JD_DEFAULT = 0,
+        AVB_JD_TIME = 512
     }
 
     #endregion

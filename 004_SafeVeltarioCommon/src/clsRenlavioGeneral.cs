@@ -9,7 +9,8 @@ namespace Safe.Veltario.Common
         NONE = 0,
         LEVEL1 = 1,
         LEVEL2 = 2,
-        LEVEL3 = 3
+        LEVEL3 = 3,
+        APGLL_VALUE = 4
     }
 
     public class RenlavioGeneral

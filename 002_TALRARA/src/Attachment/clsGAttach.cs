@@ -1,5 +1,4 @@
 using System.IO;
-using System.Web.Services.Protocols;
 using System;
 using System.Xml;
 

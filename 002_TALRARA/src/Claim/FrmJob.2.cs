@@ -5,12 +5,8 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Windows.Forms;
 
-using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinMaskedEdit;
 
 using TALRARA.Common;
@@ -47,7 +43,7 @@ namespace TALRARA.Claim
 
         private void TransactionFlags(string transCode)
         {
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -139,7 +135,7 @@ namespace TALRARA.Claim
             // "Other" group hidden.
             _OtherTimeFieldNum = 0;
 
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             // InitializeLabor runs before the query, so the fields are set up before this code's
             // rows are applied to them.
@@ -154,7 +150,7 @@ namespace TALRARA.Claim
                 cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@TRANSCODE", SqlDbType.VarChar, 5, transCode));
                 // The labour captions come from the configured language, so a code with no rows in
                 // that language shows no time fields.
-                cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode));
+                cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode));
 
                 SqlDataReader reader = cmd.ExecuteReader();
 

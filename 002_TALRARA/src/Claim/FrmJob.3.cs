@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinTabControl;
 using System.Data.SqlClient;
 
@@ -52,7 +49,7 @@ namespace TALRARA.Claim
             // that no longer applies therefore drops out.
             cmbG_CommentsType.Items.Clear();
             // Define Connection
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 // Open Connection

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TALRARA.DMS;
 using System.Data.SqlClient;
 using TALRARA.Common;
-using Safe.Data;
 
 namespace TALRARA.Claim
 {
@@ -740,7 +739,7 @@ namespace TALRARA.Claim
         /// </summary>
         private void NetItemAdditionalInfo(string netItemCode, int yPos, int xPos)
         {
-            var conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            var conn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 conn.Open();
@@ -1019,7 +1018,7 @@ namespace TALRARA.Claim
         private void CheckUnassignedSublets()
         {
             _UnassignedSubletsTable = new DataTable();
-            var conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            var conn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 conn.Open();

@@ -4,10 +4,8 @@ using System.Text;
 using System.Net.Mime;
 using System.Reflection;
 using System.Windows.Forms;
-using Veltario.Common_RENLAVIO;
 using TALRARA.DMS;
 using Infragistics.Win.UltraWinMaskedEdit;
-using log4net;
 using TALRARA.Common;
 using System.Data.SqlClient;
 

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using ASEDConn;
 
-using SafeUtil = Safe.Veltario.Common.Util;
 
 namespace TALRARA.Claim
 {

@@ -538,7 +538,7 @@ namespace TALRARA.Claim
 
             // The connection is closed in the finally block. The reader is closed in its own inner
             // finally before the connection closes.
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             SqlParameter param;
             
@@ -606,7 +606,7 @@ namespace TALRARA.Claim
             {
                 SqlParameter[] param = new SqlParameter[2];
                 param[0] = MSSQLDbHelper.CreateSqlParameter("@CODE", SqlDbType.VarChar, 50, laborOp);
-                param[1] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode);
+                param[1] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode);
                 SqlDataReader reader = MSSQLDbHelper.ExecuteReader(@"SELECT TypeDescription, DependencyCode FROM LaborOpDependency ld, LaborTypeCodes lt 
                                                    WHERE ld.LaborOp = @CODE AND ld.DependencyCode = lt.TypeCode 
                                                    AND lt.LanguageCode = @LANGUAGE", param);
@@ -640,7 +640,7 @@ namespace TALRARA.Claim
             try
             {
                 param[0] = MSSQLDbHelper.CreateSqlParameter("@CODE", SqlDbType.VarChar, 5, custCompCode);
-                param[1] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode);
+                param[1] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode);
                 SqlDataReader reader = MSSQLDbHelper.ExecuteReader(@"SELECT CatagoryCode FROM ComplaintCodes WHERE LanguageCode = @LANGUAGE 
                                                          AND CompCode = @CODE", param);
 

@@ -6,14 +6,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using GWM.Tools;
 using Safe.Veltario.Common;
-using log4net;
 using TALRARA.Common;
 using TALRARA.DMS;
-using GWM.UserControls;
-using VeltarioHelper;
-using VeltarioHelper.DTO.ServicesResponse;
+using TALRARA.UserControls;
 
 #endregion
 

@@ -7,7 +7,7 @@ using TALRARA.DMS;
 using System.Data;
 using System.Drawing.Printing;
 using TALRARA.Claim.Edit;
-using ASProgressBar;
+using PrintPreview = TALRARA.Common.CacheManager.PrintPreview;
 
 namespace TALRARA.Claim
 {
@@ -564,7 +564,7 @@ namespace TALRARA.Claim
         {
             string gmin = string.Empty;
 
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 conn.Open();
@@ -683,7 +683,7 @@ namespace TALRARA.Claim
 		
         private void Fill_Bac_List()
         {
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 conn.Open();
@@ -716,7 +716,7 @@ namespace TALRARA.Claim
             }
 
             // Each refill falls back to the BAC from configuration.
-            cmbBAC.SelectedItem = TALRARAConfigManager.Settings.BACCode;
+            cmbBAC.SelectedItem = GWMConfigManager.Settings.BACCode;
 
         }
 
@@ -727,7 +727,7 @@ namespace TALRARA.Claim
                 cmbAdjustReason.Items.Clear();
 
                 SqlParameter[] p = new SqlParameter[1];
-                p[0] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode);
+                p[0] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode);
 
                 SqlDataReader r = MSSQLDbHelper.ExecuteReader(@"SELECT DebitReasonCode, ReasonDescription FROM AdjustmentReasonCodes WHERE 
                                                      LanguageCode = @LANGUAGE", p);
@@ -762,7 +762,7 @@ namespace TALRARA.Claim
 
         private void Fill_GMIN_List()
         {
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
             DataTable dt = new DataTable();
             dt.Columns.Add("ID");
             dt.Columns.Add("NAME");
@@ -774,7 +774,7 @@ namespace TALRARA.Claim
                 SqlCommand cmd = new SqlCommand("SELECT * FROM AdvisorTechInfo WHERE BAC = @BAC AND EmpType = @EMPTYPE", conn);
                 // The advisor list follows the configured BAC, not the combo selection.
                 // GetAdvisorGMIN looks up by _RoData.BAC.
-                cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, TALRARAConfigManager.Settings.BACCode));
+                cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, GWMConfigManager.Settings.BACCode));
                 cmd.Parameters.Add(DbHelper.CreateParameter("@EMPTYPE", SqlDbType.VarChar, 1, "A"));
 
                 SqlDataReader r = cmd.ExecuteReader();
@@ -826,7 +826,7 @@ namespace TALRARA.Claim
 			Fill_GMIN_List();
 			Fill_MileageUOM();
 
-            cmbBAC.SelectedItem = TALRARAConfigManager.Settings.BACCode;
+            cmbBAC.SelectedItem = GWMConfigManager.Settings.BACCode;
 			txtCustInfo.Text = string.Empty;
 			txtFirstName.Text = string.Empty;
 			txtMiddleName.Text = string.Empty;
@@ -1438,7 +1438,7 @@ namespace TALRARA.Claim
 
         private bool NewROFromDMS(string RONum, string OpenDate, string BAC)
         {
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -1483,7 +1483,7 @@ namespace TALRARA.Claim
         {
             int roCount = 0;
 
-            SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Xml;
-using TALRARAProcessStandardCodes;
 
 namespace TALRARA.Claim
 {
@@ -541,11 +540,11 @@ namespace TALRARA.Claim
                 writer.WriteEndElement();
 
                 writer.WriteStartElement("TotalAmount", star);
-                if (!TALRARAConfigManager.Settings.ISCDN)
+                if (!GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString(String.Empty, "currency", null, "USD");
                 }
-                else if (TALRARAConfigManager.Settings.ISCDN)
+                else if (GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString(String.Empty, "currency", null, "CAD");
                 }
@@ -555,11 +554,11 @@ namespace TALRARA.Claim
                 writer.WriteEndElement();
 
                 writer.WriteStartElement("Distance", "http://www.oem.example/2006/TALRARA");
-                if (!TALRARAConfigManager.Settings.ISCDN)
+                if (!GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString("uom", "M");
                 }
-                else if (TALRARAConfigManager.Settings.ISCDN)
+                else if (GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString("uom", "K");
                 }
@@ -603,11 +602,11 @@ namespace TALRARA.Claim
                 writer.WriteEndElement();
 
                 writer.WriteStartElement("TotalAmount", star);
-                if (!TALRARAConfigManager.Settings.ISCDN)
+                if (!GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString(String.Empty, "currency", null, "USD");
                 }
-                else if (TALRARAConfigManager.Settings.ISCDN)
+                else if (GWMConfigManager.Settings.ISCDN)
                 {
                     writer.WriteAttributeString(String.Empty, "currency", null, "CAD");
                 }

@@ -137,11 +137,11 @@ namespace TALRARA.Claim
                     writer.WriteEndElement();
 
                     writer.WriteStartElement("TotalAmount", star);
-                    if (!TALRARAConfigManager.Settings.ISCDN)
+                    if (!GWMConfigManager.Settings.ISCDN)
                     {
                         writer.WriteAttributeString(String.Empty, "currency", null, "USD");
                     }
-                    else if (TALRARAConfigManager.Settings.ISCDN)
+                    else if (GWMConfigManager.Settings.ISCDN)
                     {
                         writer.WriteAttributeString(String.Empty, "currency", null, "CAD");
                     }

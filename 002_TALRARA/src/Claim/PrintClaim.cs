@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
+using PrintPreview = TALRARA.Common.CacheManager.PrintPreview;
 
 namespace TALRARA.Claim
 {

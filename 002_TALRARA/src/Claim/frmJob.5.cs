@@ -9,18 +9,12 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinPrintPreviewDialog;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinMaskedEdit;
 
-using Veltario.Common;
 
-using VeltaRio.Utilities.ZipHelper;
 
 using TALRARA.Common;
-using GWM.StandardCodes;
 
 
 namespace TALRARA.Claim

@@ -38,7 +38,7 @@ namespace TALRARA.Communications
             }
             catch (Exception e)
             {
-                TALRARA.Communications.modComm.HandleException(e, "Communications", true);
+                modComm.HandleException(e, "Communications", true);
             }
             return false;
         }
@@ -61,7 +61,7 @@ namespace TALRARA.Communications
             }
             catch (Exception e)
             {
-                TALRARA.Communications.modComm.HandleException(e, "Communications", true);
+                modComm.HandleException(e, "Communications", true);
             }
             return false;
         }
@@ -88,7 +88,7 @@ namespace TALRARA.Communications
             {
                 String sCaption = "Error finding account number";
                 String sMessage = "Failed to find account number in data directory";
-                FormManager.ShowErrorDialog(sCaption, sMessage);
+                FormManager.ShowErrorDialog(sCaption, sMessage, null);
                 return false;
             }
 
@@ -105,11 +105,11 @@ namespace TALRARA.Communications
             }
             if (prodEnvironment)
             {
-                request = (HttpWebRequest)WebRequest.Create("https://prod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
+                request = (HttpWebRequest)WebRequest.Create(ConfigurationManager.AppSettings["OemProxyUrl"] ?? "https://prod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
             }
             else
             {
-                request = (HttpWebRequest)WebRequest.Create("https://preprod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
+                request = (HttpWebRequest)WebRequest.Create(ConfigurationManager.AppSettings["OemProxyUrl"] ?? "https://preprod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
             }
             byte[] buffer = Encoding.UTF8.GetBytes(message);
             request.ContentType = "text/xml";
@@ -160,7 +160,7 @@ namespace TALRARA.Communications
                             }
                             if (text.Contains("{100} Forbidden."))
                             {
-                                FormManager.ShowMessageDialog("Username/Password Error", false, false, "The username or password was entered incorrectly.  Click OK to try again.");
+                                FormManager.ShowMessageDialog("Username/Password Error", false, false, "The username or password was entered incorrectly.  Click OK to try again.", null);
                                 return false;
                             }
                             sb.AppendLine("GWM Communcations Error");
@@ -173,7 +173,7 @@ namespace TALRARA.Communications
                 }
                 catch (Exception ex2)
                 {
-                    TALRARA.Communications.modComm.HandleException(ex2, "Communications",
+                    modComm.HandleException(ex2, "Communications",
                                                                !ex2.ToString().Contains("Fault>"));
                 }
                 return true;
@@ -181,7 +181,7 @@ namespace TALRARA.Communications
             }
             catch (Exception exc)
             {
-                TALRARA.Communications.modComm.HandleException(exc, "Communications", true);
+                modComm.HandleException(exc, "Communications", true);
                 return false;
             }
             resp.Close();
@@ -243,11 +243,11 @@ namespace TALRARA.Communications
                 }
                 if (prodEnvironment)
                 {
-                    request = (HttpWebRequest)WebRequest.Create("https://prod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
+                    request = (HttpWebRequest)WebRequest.Create(ConfigurationManager.AppSettings["OemProxyUrl"] ?? "https://prod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
                 }
                 else
                 {
-                    request = (HttpWebRequest)WebRequest.Create("https://preprod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
+                    request = (HttpWebRequest)WebRequest.Create(ConfigurationManager.AppSettings["OemProxyUrl"] ?? "https://preprod.proxyhost.example/Services/GmProxy/AsiGmProxyService.svc");
                 }
                 byte[] buffer = Encoding.UTF8.GetBytes(message);
                 request.ContentType = "text/xml";
@@ -298,7 +298,7 @@ namespace TALRARA.Communications
                                 }
                                 if (text.Contains("{100} Forbidden."))
                                 {
-                                    FormManager.ShowMessageDialog("Username/Password Error", false, false, "The username or password was entered incorrectly.  Click OK to try again.");
+                                    FormManager.ShowMessageDialog("Username/Password Error", false, false, "The username or password was entered incorrectly.  Click OK to try again.", null);
                                     return false;
                                 }
                                 sb.AppendLine("GWM Communcations Error");
@@ -311,7 +311,7 @@ namespace TALRARA.Communications
                     }
                     catch (Exception ex2)
                     {
-                        TALRARA.Communications.modComm.HandleException(ex2, "Communications",
+                        modComm.HandleException(ex2, "Communications",
                                                                    !ex2.ToString().Contains("Fault>"));
                     }
                     return true;
@@ -319,7 +319,7 @@ namespace TALRARA.Communications
                 }
                 catch (Exception exc)
                 {
-                    TALRARA.Communications.modComm.HandleException(exc, "Communications", true);
+                    modComm.HandleException(exc, "Communications", true);
                     return false;
                 }
                 resp.Close();
@@ -328,7 +328,7 @@ namespace TALRARA.Communications
             }
             catch (Exception ex2)
             {
-                TALRARA.Communications.modComm.HandleException(ex2, "Communications", true);
+                modComm.HandleException(ex2, "Communications", true);
                 return false;
             }
         }

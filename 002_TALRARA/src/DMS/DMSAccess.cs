@@ -5,9 +5,8 @@ namespace TALRARA.DMS
 	using System.IO;
 	using System.Data.SqlClient;
 	using System.Data;
-	using Veltario.Common;
+	using Safe.Veltario.Common;
 
-	using log4net;
 
 	/// <summary>
 	/// Facade over the dealer system's data files. Working-folder paths and the DMSIGM instance are
@@ -238,7 +237,7 @@ namespace TALRARA.DMS
 
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
-			MSSQLDbHelper.CONNECTIONSTRING = TALRARAConfigManager.ConnectionString;
+			MSSQLDbHelper.CONNECTIONSTRING = GWMConfigManager.ConnectionString;
 			DMSIGM.OpenData();
 
 			var dt = DMSIGM.GetRoListFromMSSQL(bac);
@@ -284,7 +283,7 @@ namespace TALRARA.DMS
 				throw (new Exception(_RenlavioASEMPID.ERRORMESSAGE + " (ASEMPID.DAT)"));
 			}
 
-			using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+			using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
 			{
 				try
 				{
@@ -301,7 +300,7 @@ namespace TALRARA.DMS
 							@"INSERT INTO AdvisorTechInfo (BAC, EmpID, EmpType, EmpName, EmpGMIN) VALUES 
                                                         (@BAC, @EMPID, @EMPTYPE, @EMPNAME, @EMPGMIN)", connection);
 
-						cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, TALRARAConfigManager.Settings.BACCode));
+						cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, GWMConfigManager.Settings.BACCode));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPID", SqlDbType.VarChar, 5, _RenlavioASADV.FidGetInt("ADVC").ToString("00")));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPTYPE", SqlDbType.VarChar, 1, "A"));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPNAME", SqlDbType.VarChar, 25, _RenlavioASADV.FidGet("ADVN").Trim()));
@@ -323,7 +322,7 @@ namespace TALRARA.DMS
 
 			// Technicians get their own connection and insert with EmpType "T". This keeps them
 			// independent of an advisor failure.
-			using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+			using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
 			{
 				try
 				{
@@ -337,7 +336,7 @@ namespace TALRARA.DMS
 							@"INSERT INTO AdvisorTechInfo (BAC, EmpID, EmpType, EmpName, EmpGMIN) VALUES 
                                                         (@BAC, @EMPID, @EMPTYPE, @EMPNAME, @EMPGMIN)", connection);
 
-						cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, TALRARAConfigManager.Settings.BACCode));
+						cmd.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, GWMConfigManager.Settings.BACCode));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPID", SqlDbType.VarChar, 5, _RenlavioASTEK.FidGetInt("TECC").ToString("00")));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPTYPE", SqlDbType.VarChar, 1, "T"));
 						cmd.Parameters.Add(DbHelper.CreateParameter("@EMPNAME", SqlDbType.VarChar, 25, _RenlavioASTEK.FidGet("TECN").Trim()));
@@ -566,7 +565,7 @@ namespace TALRARA.DMS
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
 
-			MSSQLDbHelper.CONNECTIONSTRING = TALRARAConfigManager.ConnectionString;
+			MSSQLDbHelper.CONNECTIONSTRING = GWMConfigManager.ConnectionString;
 
 			try
 			{
@@ -645,7 +644,7 @@ namespace TALRARA.DMS
 
 			DMSIGM.ADPATH = _ad;
 			DMSIGM.DATAPATH = _data;
-			MSSQLDbHelper.CONNECTIONSTRING = TALRARAConfigManager.ConnectionString;
+			MSSQLDbHelper.CONNECTIONSTRING = GWMConfigManager.ConnectionString;
 
 			bool deletesuccessful = false;
 			DMSIGM.OpenData();
@@ -699,7 +698,7 @@ namespace TALRARA.DMS
 		/// </summary>
 		private bool NewROFromDMS(string RONum, string OpenDate, string BAC)
 		{
-			using (SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString))
+			using (SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString))
 			{
 				try
 				{

@@ -1438,7 +1438,7 @@ namespace TALRARA.DMS
             }
 
             // see if there are any duductibles - header level
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             // Any failure in the deductible lookup is passed to modComm.HandleException and does
             // not stop the job checks below.
             try
@@ -1869,13 +1869,13 @@ namespace TALRARA.DMS
         internal static string LookupAdjustReason(string AdjustmentCode)
         {
             string strReason = string.Empty;
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 cn.Open();
                 SqlCommand cmd = new SqlCommand("SELECT DebitReasonCode, ReasonDescription FROM AdjustmentReasonCodes WHERE \r\n" +
                                                          "LanguageCode = @LANGUAGE AND DebitReasonCode = @DEBITREASON", cn);
-                cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode));
+                cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode));
                 cmd.Parameters.Add(MSSQLDbHelper.CreateSqlParameter("@DEBITREASON", SqlDbType.VarChar, 5, AdjustmentCode));
                 SqlDataReader dr = cmd.ExecuteReader();
                 try

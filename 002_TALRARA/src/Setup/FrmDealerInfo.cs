@@ -1,8 +1,5 @@
 namespace TALRARA.Setup
 {
-	using Veltario.Common;
-	using Veltario.Common.Controls;
-	using Veltario.Common.Utilities;
 	using TALRARA.Common;
 	using Infragistics.Win.Misc;
 	using Infragistics.Win.UltraWinMaskedEdit;
@@ -123,10 +120,10 @@ namespace TALRARA.Setup
 			// ControlBox is off, so this button is the only close path shown. It closes only once
 			// the default BAC, dealership name, language and country are all present in the
 			// settings.
-			if (!string.IsNullOrEmpty(TALRARAConfigManager.Settings.BACCode) &&
-				!string.IsNullOrEmpty(TALRARAConfigManager.Settings.DealershipName) &&
-				!string.IsNullOrEmpty(TALRARAConfigManager.Settings.LanguageCode) &&
-				!string.IsNullOrEmpty(TALRARAConfigManager.Settings.Country))
+			if (!string.IsNullOrEmpty(GWMConfigManager.Settings.BACCode) &&
+				!string.IsNullOrEmpty(GWMConfigManager.Settings.DealershipName) &&
+				!string.IsNullOrEmpty(GWMConfigManager.Settings.LanguageCode) &&
+				!string.IsNullOrEmpty(GWMConfigManager.Settings.Country))
 			{
 				this.Close();
 			}
@@ -136,11 +133,11 @@ namespace TALRARA.Setup
 				// "Default BAC Code, Country".
 				System.Text.StringBuilder err = new System.Text.StringBuilder();
 
-				if (string.IsNullOrEmpty(TALRARAConfigManager.Settings.BACCode))
+				if (string.IsNullOrEmpty(GWMConfigManager.Settings.BACCode))
 				{
 					err.Append("Default BAC Code");
 				}
-				if (string.IsNullOrEmpty(TALRARAConfigManager.Settings.DealershipName))
+				if (string.IsNullOrEmpty(GWMConfigManager.Settings.DealershipName))
 				{
 					if (err.ToString() != string.Empty)
 					{
@@ -148,7 +145,7 @@ namespace TALRARA.Setup
 					}
 					err.Append("Dealership Name");
 				}
-				if (string.IsNullOrEmpty(TALRARAConfigManager.Settings.LanguageCode))
+				if (string.IsNullOrEmpty(GWMConfigManager.Settings.LanguageCode))
 				{
 					if (err.ToString() != string.Empty)
 					{
@@ -156,7 +153,7 @@ namespace TALRARA.Setup
 					}
 					err.Append("Language");
 				}
-				if (string.IsNullOrEmpty(TALRARAConfigManager.Settings.Country))
+				if (string.IsNullOrEmpty(GWMConfigManager.Settings.Country))
 				{
 					if (err.ToString() != string.Empty)
 					{
@@ -407,18 +404,18 @@ namespace TALRARA.Setup
 
 		private void FillDealerInfoFields()
 		{
-			this.txtDlrName.Text = TALRARAConfigManager.Settings.DealershipName;
-			this.txtLineOne.Text = TALRARAConfigManager.Settings.Address1;
-			this.txtLineTwo.Text = TALRARAConfigManager.Settings.Address2;
-			this.txtLineThree.Text = TALRARAConfigManager.Settings.Address3;
-			this.txtCity.Text = TALRARAConfigManager.Settings.City;
-			this.txtState.Text = TALRARAConfigManager.Settings.State;
-			this.txtZip.Text = TALRARAConfigManager.Settings.ZipCode;
+			this.txtDlrName.Text = GWMConfigManager.Settings.DealershipName;
+			this.txtLineOne.Text = GWMConfigManager.Settings.Address1;
+			this.txtLineTwo.Text = GWMConfigManager.Settings.Address2;
+			this.txtLineThree.Text = GWMConfigManager.Settings.Address3;
+			this.txtCity.Text = GWMConfigManager.Settings.City;
+			this.txtState.Text = GWMConfigManager.Settings.State;
+			this.txtZip.Text = GWMConfigManager.Settings.ZipCode;
 
 			// Settings hold "US" or "CA", but the combo holds display text, so the two are mapped
 			// here and mapped back in UpdateDealerInfo. Any other stored value leaves no country
 			// selected, which keeps Save Dealer disabled.
-			switch (TALRARAConfigManager.Settings.Country)
+			switch (GWMConfigManager.Settings.Country)
 			{
 				case "US":
 					this.cmbCountry.SelectedItem = "United States";
@@ -436,13 +433,13 @@ namespace TALRARA.Setup
 
 		private void UpdateDealerInfo()
 		{
-			TALRARAConfigManager.Settings.DealershipName = this.txtDlrName.Text;
-			TALRARAConfigManager.Settings.Address1 = this.txtLineOne.Text;
-			TALRARAConfigManager.Settings.Address2 = this.txtLineTwo.Text;
-			TALRARAConfigManager.Settings.Address3 = this.txtLineThree.Text;
-			TALRARAConfigManager.Settings.City = this.txtCity.Text;
-			TALRARAConfigManager.Settings.State = this.txtState.Text;
-			TALRARAConfigManager.Settings.ZipCode = this.txtZip.Text;
+			GWMConfigManager.Settings.DealershipName = this.txtDlrName.Text;
+			GWMConfigManager.Settings.Address1 = this.txtLineOne.Text;
+			GWMConfigManager.Settings.Address2 = this.txtLineTwo.Text;
+			GWMConfigManager.Settings.Address3 = this.txtLineThree.Text;
+			GWMConfigManager.Settings.City = this.txtCity.Text;
+			GWMConfigManager.Settings.State = this.txtState.Text;
+			GWMConfigManager.Settings.ZipCode = this.txtZip.Text;
 
 			if (this.cmbCountry.SelectedItem != null)
 			{
@@ -450,22 +447,22 @@ namespace TALRARA.Setup
 				switch (this.cmbCountry.SelectedItem.ToString())
 				{
 					case "United States":
-						TALRARAConfigManager.Settings.Country = "US";
+						GWMConfigManager.Settings.Country = "US";
 						break;
 
 					case "Canada":
-						TALRARAConfigManager.Settings.Country = "CA";
+						GWMConfigManager.Settings.Country = "CA";
 						break;
 				}
 			}
 			else
 			{
-				TALRARAConfigManager.Settings.Country = string.Empty;
+				GWMConfigManager.Settings.Country = string.Empty;
 			}
 
 			try
 			{
-				TALRARAConfigManager.SaveToFile();
+				GWMConfigManager.SaveToFile();
 				FormManager.ShowMessageDialog("Save Completed", false, true, "Dealer Information saved successfully", this);
 			}
 			catch (Exception ex)
@@ -477,13 +474,13 @@ namespace TALRARA.Setup
 		private void UpdateDefaultBAC()
 		{
 			// The language code is fixed at "en-US" to match what the BAC save stores.
-			TALRARAConfigManager.Settings.BACCode = this.txtBACCode.Text;
-			TALRARAConfigManager.Settings.LanguageCode = "en-US";
+			GWMConfigManager.Settings.BACCode = this.txtBACCode.Text;
+			GWMConfigManager.Settings.LanguageCode = "en-US";
 
 	
 			try
 			{
-				TALRARAConfigManager.SaveToFile();
+				GWMConfigManager.SaveToFile();
 				FormManager.ShowMessageDialog("Save Completed", false, true, this.txtBACCode.Text + " saved successfully as the default BAC.", this);
 			}
 			catch (Exception ex)
@@ -560,7 +557,7 @@ namespace TALRARA.Setup
 		private void FillBacCodeList()
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			SqlDataReader myReader;
 
 			try
@@ -575,7 +572,7 @@ namespace TALRARA.Setup
 					while (myReader.Read())
 					{
 						string def = string.Empty;
-						if (myReader["BAC"].ToString() == TALRARAConfigManager.Settings.BACCode)
+						if (myReader["BAC"].ToString() == GWMConfigManager.Settings.BACCode)
 						{
 							def = "*";
 						}
@@ -608,7 +605,7 @@ namespace TALRARA.Setup
 		private void FillBusinessUnit()
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			DataTable dt;
 			SqlDataReader myReader;
 
@@ -680,7 +677,7 @@ namespace TALRARA.Setup
 		private bool BACExists(string bacCode)
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			SqlDataReader myReader;
 
 			try
@@ -722,7 +719,7 @@ namespace TALRARA.Setup
 		{
 			// Open Connection to the database
 			this._BUTable = new DataTable();
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			try
 			{
 				conn.Open();
@@ -745,7 +742,7 @@ namespace TALRARA.Setup
 		private void InsertBAC(string bac, string lang)
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			string strLang = string.Empty;
 
 			// A language other than "English" or "French" is stored as an empty code.
@@ -786,7 +783,7 @@ namespace TALRARA.Setup
 		private void UpdateBAC(string bacCode, string language)
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			string strLang = string.Empty;
 			switch (language)
 			{
@@ -823,7 +820,7 @@ namespace TALRARA.Setup
 		private void DeleteBusinessUnit(string bac)
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			try
 			{
 				conn.Open();
@@ -846,7 +843,7 @@ namespace TALRARA.Setup
 		private void InsertBusinessUnit(string bac, string businessUnit)
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			try
 			{
 				conn.Open();
@@ -874,7 +871,7 @@ namespace TALRARA.Setup
 			this.DeleteBusinessUnits();
 
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			try
 			{
 				conn.Open();
@@ -908,7 +905,7 @@ namespace TALRARA.Setup
 		private void DeleteBusinessUnits()
 		{
 			// Open Connection to the database
-			SqlConnection conn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+			SqlConnection conn = new SqlConnection(GWMConfigManager.ConnectionString);
 			try
 			{
 				conn.Open();

@@ -27,6 +27,53 @@ namespace Safe.Veltario.Common.ASIUpdateService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void GetProductsByTypeCompletedEventHandler(object sender, GetProductsByTypeCompletedEventArgs e);
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class SetProductByValuesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal SetProductByValuesCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class SetProductCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal SetProductCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class GetProductByCodeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal GetProductByCodeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class DeleteProductByCodeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal DeleteProductByCodeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class GetProductsByMfcCodeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal GetProductsByMfcCodeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public partial class GetProductsByTypeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        internal GetProductsByTypeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+        }
+    }
 }
 
 #pragma warning restore 1591

@@ -4,14 +4,9 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
-using AsiFTP;
-using Veltario.Common;
-using Veltario.Common_RENLAVIO.Classes;
-using VeltaRio.Utilities.ZipHelper;
 using TALRARA.Communications;
 using TALRARA.Common;
 using Infragistics.Win.UltraWinTabControl;
-using log4net;
 
 namespace TALRARA.PreAuth.Request
 {
@@ -526,7 +521,7 @@ namespace TALRARA.PreAuth.Request
         {
 
             // Any country other than CA falls back to the US business unit.
-            switch (TALRARAConfigManager.Settings.Country)
+            switch (GWMConfigManager.Settings.Country)
             {
                 case "US":
 
@@ -545,8 +540,8 @@ namespace TALRARA.PreAuth.Request
             // Selecting the default type runs its change handler, which reloads flags and cost
             // types.
             cmbTransactionType.SelectedIndex = cmbTransactionType.FindString("ZREG");
-            cmbBAC.SelectedItem = TALRARAConfigManager.Settings.BACCode;
-            txtServiceAgent.Text = TALRARAConfigManager.Settings.DealershipName;
+            cmbBAC.SelectedItem = GWMConfigManager.Settings.BACCode;
+            txtServiceAgent.Text = GWMConfigManager.Settings.DealershipName;
             txtContactName.Text = string.Empty;
             txtPhone.Text = string.Empty;
             txtJobCard.Text = string.Empty;
@@ -597,7 +592,7 @@ namespace TALRARA.PreAuth.Request
             _netItemTypes.Columns.Add("Desc");
 
             cmbNI_NetItemType.Items.Clear();
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 connection.Open();
@@ -606,7 +601,7 @@ namespace TALRARA.PreAuth.Request
                                                        AND BusinessUnit IN (@BUSINESSUNIT) AND FieldActiveStatus <> 'NA'";
                 SqlCommand command = new SqlCommand(query, connection);
                 command.Parameters.Add(DbHelper.CreateParameter("@TRANSCODE", SqlDbType.VarChar, 5, transCode));
-                command.Parameters.Add(DbHelper.CreateParameter("@LANGUAGE", SqlDbType.VarChar, 10, TALRARAConfigManager.Settings.LanguageCode));
+                command.Parameters.Add(DbHelper.CreateParameter("@LANGUAGE", SqlDbType.VarChar, 10, GWMConfigManager.Settings.LanguageCode));
                 // IN with a single parameter matches exactly one business unit value, not a list.
                 command.Parameters.Add("@BUSINESSUNIT", SqlDbType.VarChar).Value = businessUnit;
 
@@ -669,7 +664,7 @@ namespace TALRARA.PreAuth.Request
 
         private void TransactionFlags(string transCode)
         {
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 connection.Open();
@@ -778,7 +773,7 @@ namespace TALRARA.PreAuth.Request
                 gbCCC_Cause.Enabled = true;
             }
 
-            SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 connection.Open();

@@ -4,20 +4,11 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinTabControl;
 
-using TALRARA.ConnectDSN;
 
-using Veltario.Common;
 
-using log4net;
-using DradaTra.Logic.GWMAPI.Core;
 
-using TALRARA.TALRARAMessage;
-using TALRARA.TALRARAProcessStandardCode;
 
 namespace TALRARA.PreAuth.Request
 {
@@ -130,7 +121,7 @@ namespace TALRARA.PreAuth.Request
 
         private void DeleteParts()
         {
-            using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
             {
                 try
                 {
@@ -184,7 +175,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private bool CheckPreAuthDetailsExists()
         {
-            using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
             {
                 try
                 {
@@ -228,7 +219,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private bool UpdatePreAuthDetails(bool submitted)
         {
-            using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
             {
                 try
                 {
@@ -413,7 +404,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private bool InsertPreAuthDetails(bool submitted)
         {
-            using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
             {
                 try
                 {
@@ -578,7 +569,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private bool CheckPreAuthNetItemExists(string serviceCode)
         {
-            using (SqlConnection connection = new SqlConnection(TALRARAConfigManager.ConnectionString))
+            using (SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString))
             {
                 try
                 {

@@ -9,22 +9,15 @@ namespace TALRARA.PreAuth.Request
     using System.Text;
     using System.Windows.Forms;
     using TALRARA.Common;
-    using TALRARA.DataMgr;
-    using TALRARA.PreAuth.Process_Standard;
-    using TALRARA.PreAuth.Request.BLL;
     using TALRARA.PreAuth.Search;
-    using TALRARA.PreAuth.Request.Model;
 
-    using TALRARAProcessStandardCodes;
 
     using Infragistics.Win.UltraWinEditors;
-    using Infragistics.Win.UltraWinGrid;
     using DataRow = System.Data.DataRow;
     using DataRowState = System.Data.DataRowState;
     using DataRowView = System.Data.DataRowView;
     using DataTable = System.Data.DataTable;
     using TALRARA.PreAuth.Popups;
-    using TALRARA.Services.Log;
     #endregion
 
     public partial class FrmPreAuth : Form
@@ -35,7 +28,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void UpdatePreAuthNetItem(int n)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -98,7 +91,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void InsertPreAuthNetItem(int n)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -157,7 +150,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void InsertPreAuthParts(int n)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -188,7 +181,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void LoadPreAuth(string ro, string roOpenDate, string bac)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -353,7 +346,7 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void LoadParts(string ro, string roOpenDate, string bac)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -396,7 +389,7 @@ namespace TALRARA.PreAuth.Request
 
         private void LoadPreAuthNetItems(string ro, string roOpenDate, string bac)
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
@@ -460,7 +453,7 @@ namespace TALRARA.PreAuth.Request
                 parameters[0] = MSSQLDbHelper.CreateSqlParameter("@CODE", System.Data.SqlDbType.VarChar, 5,
                        custCompCode);
                 parameters[1] = MSSQLDbHelper.CreateSqlParameter("@LANGUAGE", System.Data.SqlDbType.VarChar, 10,
-                       TALRARAConfigManager.Settings.LanguageCode);
+                       GWMConfigManager.Settings.LanguageCode);
 
                 SqlDataReader dr = MSSQLDbHelper.ExecuteReader("SELECT CatagoryCode FROM ComplaintCodes WHERE LanguageCode = @LANGUAGE " +
                     "AND CompCode = @CODE", parameters);
@@ -484,7 +477,7 @@ namespace TALRARA.PreAuth.Request
 
         private void FillBacList()
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 cn.Open();
@@ -519,12 +512,12 @@ namespace TALRARA.PreAuth.Request
 
             // The configured default BAC is selected after the list is filled; when it is not in
             // the list, nothing is selected.
-            this.cmbBAC.SelectedItem = TALRARAConfigManager.Settings.BACCode;
+            this.cmbBAC.SelectedItem = GWMConfigManager.Settings.BACCode;
         }
 
         private void FillTransactionType()
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 cn.Open();
@@ -532,7 +525,7 @@ namespace TALRARA.PreAuth.Request
                 SqlCommand cmd = new SqlCommand("SELECT TransactionCode, Description FROM TransactionCodes WHERE LanguageCode = @LANGUAGE", cn);
 
                 cmd.Parameters.Add(DbHelper.CreateParameter("@LANGUAGE", System.Data.SqlDbType.VarChar, 10,
-                       TALRARAConfigManager.Settings.LanguageCode));
+                       GWMConfigManager.Settings.LanguageCode));
 
                 SqlDataReader dr = cmd.ExecuteReader();
                 try
@@ -572,7 +565,7 @@ namespace TALRARA.PreAuth.Request
 
         private void FillLaborRateType()
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 cn.Open();
@@ -580,7 +573,7 @@ namespace TALRARA.PreAuth.Request
                 SqlCommand cmd = new SqlCommand("SELECT TypeCode, TypeDescription FROM LaborRateType WHERE LanguageCode = @LANGUAGE", cn);
 
                 cmd.Parameters.Add(DbHelper.CreateParameter("@LANGUAGE", System.Data.SqlDbType.VarChar, 50,
-                       TALRARAConfigManager.Settings.LanguageCode));
+                       GWMConfigManager.Settings.LanguageCode));
 
                 SqlDataReader dr = cmd.ExecuteReader();
                 try
@@ -617,7 +610,7 @@ namespace TALRARA.PreAuth.Request
 
         private void FillBusinessUnitDropDown()
         {
-            SqlConnection cn = new SqlConnection(TALRARAConfigManager.ConnectionString);
+            SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
             try
             {
                 cn.Open();

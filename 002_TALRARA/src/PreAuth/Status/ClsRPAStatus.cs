@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using Veltario.Common_RENLAVIO;
 namespace TALRARA.PreAuth.Status
 {
 	/// <summary>

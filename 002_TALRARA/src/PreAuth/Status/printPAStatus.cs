@@ -4,6 +4,7 @@ using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Schema;
+using PrintPreview = TALRARA.Common.CacheManager.PrintPreview;
 namespace TALRARA.PreAuth.Status
 {
     /// <summary>

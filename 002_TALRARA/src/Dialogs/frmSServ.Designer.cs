@@ -1,0 +1,55 @@
+namespace TALRARA
+{
+    partial class frmSServ
+    {
+        internal System.Windows.Forms.Label lblMessage;
+        internal System.Windows.Forms.TextBox txtServer;
+        private System.Windows.Forms.Button btnOk;
+
+        private void InitializeComponent()
+        {
+            this.lblMessage = new System.Windows.Forms.Label();
+            this.txtServer = new System.Windows.Forms.TextBox();
+            this.btnOk = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblMessage
+            // 
+            this.lblMessage.Location = new System.Drawing.Point(12, 12);
+            this.lblMessage.Name = "lblMessage";
+            this.lblMessage.Size = new System.Drawing.Size(360, 60);
+            this.lblMessage.Text = "Enter the name of the SQL Server that holds the GWM database.";
+            // 
+            // txtServer
+            // 
+            this.txtServer.Location = new System.Drawing.Point(12, 78);
+            this.txtServer.Name = "txtServer";
+            this.txtServer.Size = new System.Drawing.Size(360, 20);
+            // 
+            // btnOk
+            // 
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOk.Location = new System.Drawing.Point(155, 110);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(75, 23);
+            this.btnOk.Text = "OK";
+            this.btnOk.Click += new System.EventHandler(this.BtnOkClick);
+            // 
+            // frmSServ
+            // 
+            this.AcceptButton = this.btnOk;
+            this.ClientSize = new System.Drawing.Size(384, 145);
+            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.txtServer);
+            this.Controls.Add(this.btnOk);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmSServ";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "SQL Server";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Starts the program (GWM.exe) under Mono from its install folder, with the stand-ins running.
+set -e
+cd "$(dirname "$0")"
+dotnet build GWM.sln -c Release
+. stubs/standins.sh
+. stubs/layout.sh
+trap stop_standins EXIT
+start_standins
+layout_install
+cd "$APP_DIR"
+MONO_IOMAP=all mono GWM.exe

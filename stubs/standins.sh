@@ -1,0 +1,34 @@
+# Starts and stops the stand-ins for the outside servers (sourced by the root scripts).
+# STANDIN_DIR holds their data and logs; SQL_PORT, OEM_PORT and FTP_PORT pick their ports.
+STANDIN_DIR=${STANDIN_DIR:-$(mktemp -d)}
+SQL_PORT=${SQL_PORT:-1433}
+OEM_PORT=${OEM_PORT:-8085}
+FTP_PORT=${FTP_PORT:-2121}
+STANDIN_PIDS=""
+
+wait_for_line() { # file text
+    for _ in $(seq 1 300); do grep -q "$2" "$1" 2>/dev/null && return 0; sleep 0.2; done
+    echo "stand-in did not start: $1" >&2; cat "$1" >&2; return 1
+}
+
+start_standins() {
+    mkdir -p "$STANDIN_DIR/sql" "$STANDIN_DIR/oem" "$STANDIN_DIR/ftp"
+    [ -f stubs/avb32/build.sh ] && bash stubs/avb32/build.sh
+    if [ -f stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll ]; then
+        dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port "$SQL_PORT" --data "$STANDIN_DIR/sql" > "$STANDIN_DIR/sql.log" 2>&1 &
+        STANDIN_PIDS="$STANDIN_PIDS $!"
+        wait_for_line "$STANDIN_DIR/sql.log" "listening on"
+    fi
+    dotnet stubs/OemService/bin/Release/net10.0/OemService.dll --port "$OEM_PORT" --data "$STANDIN_DIR/oem" > "$STANDIN_DIR/oem.log" 2>&1 &
+    STANDIN_PIDS="$STANDIN_PIDS $!"
+    wait_for_line "$STANDIN_DIR/oem.log" "listening on"
+    /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$STANDIN_DIR/ftp" -u "<FTP_USERNAME>" -P "<FTP_PASSWORD>" > "$STANDIN_DIR/ftp.log" 2>&1 &
+    STANDIN_PIDS="$STANDIN_PIDS $!"
+    wait_for_line "$STANDIN_DIR/ftp.log" "starting FTP server"
+}
+
+stop_standins() {
+    [ -n "$STANDIN_PIDS" ] && kill $STANDIN_PIDS 2>/dev/null
+    wait 2>/dev/null
+    STANDIN_PIDS=""
+}
