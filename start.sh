@@ -2,6 +2,7 @@
 # Starts the program (GWM.exe) under Mono from its install folder, with the stand-ins running.
 set -e
 cd "$(dirname "$0")"
+bash stubs/avb32/build.sh
 dotnet build GWM.sln -c Release
 . stubs/standins.sh
 . stubs/layout.sh

@@ -2,9 +2,12 @@
 # Builds everything and runs all tests, with the stand-ins running. Needs a display (xvfb-run -a).
 set -e
 cd "$(dirname "$0")"
+bash stubs/avb32/build.sh
 dotnet build GWM.sln -c Release
 . stubs/standins.sh
 trap stop_standins EXIT
 start_standins
-export STANDIN_DIR SQL_PORT OEM_PORT FTP_PORT
+# The DMS data set the tests start from; the DMS stand-in maps the program's drive there.
+cp -r stubs/avb32/data/. "$STANDIN_DIR/dms/"
+export AVB_ROOT="$STANDIN_DIR/dms" STANDIN_DIR SQL_PORT OEM_PORT FTP_PORT
 MONO_IOMAP=all dotnet test tests/GWM.Tests -c Release --no-build "$@"

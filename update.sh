@@ -3,6 +3,7 @@
 # (VersionInfo.xml beside it unless given): ./update.sh [manifest]
 set -e
 cd "$(dirname "$0")"
+bash stubs/avb32/build.sh
 dotnet build GWM.sln -c Release
 . stubs/standins.sh
 . stubs/layout.sh

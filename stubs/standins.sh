@@ -11,9 +11,17 @@ wait_for_line() { # file text
     echo "stand-in did not start: $1" >&2; cat "$1" >&2; return 1
 }
 
+# The printer: a CUPS queue printing to PDF files (cups-pdf), the default destination, so that
+# print and preview have a printer to lay their pages out for.
+start_printer() {
+    pgrep -x cupsd > /dev/null || cupsd
+    lpstat -p PDF > /dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2> /dev/null
+    lpadmin -d PDF
+}
+
 start_standins() {
-    mkdir -p "$STANDIN_DIR/sql" "$STANDIN_DIR/oem" "$STANDIN_DIR/ftp"
-    [ -f stubs/avb32/build.sh ] && bash stubs/avb32/build.sh
+    start_printer
+    mkdir -p "$STANDIN_DIR/sql" "$STANDIN_DIR/oem" "$STANDIN_DIR/ftp" "$STANDIN_DIR/dms"
     if [ -f stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll ]; then
         dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port "$SQL_PORT" --data "$STANDIN_DIR/sql" > "$STANDIN_DIR/sql.log" 2>&1 &
         STANDIN_PIDS="$STANDIN_PIDS $!"

@@ -198,7 +198,7 @@ namespace Safe.Veltario.Common
 			// The body is encoded as ASCII, so any non-ASCII characters in the report are sent as
 			// '?'. Network or HTTP errors from UploadData are thrown to the caller, and
 			// Responsetext is left unchanged.
-			byte[] response = client.UploadData("http://post.errorreports.example/webrequests/default.aspx", "POST", System.Text.Encoding.ASCII.GetBytes(XML));
+			byte[] response = client.UploadData(System.Configuration.ConfigurationManager.AppSettings["ErrorReportUrl"] ?? "http://post.errorreports.example/webrequests/default.aspx", "POST", System.Text.Encoding.ASCII.GetBytes(XML));
 			_MResponseText = System.Text.Encoding.ASCII.GetString(response);
 			
 		}

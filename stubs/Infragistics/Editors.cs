@@ -2,7 +2,6 @@
 // on a ComboBox and a TextBox.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors

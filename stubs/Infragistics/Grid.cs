@@ -5,6 +5,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -170,6 +171,7 @@ namespace Infragistics.Win.UltraWinGrid
 			RowHeadersVisible = false,
 			AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
 			SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+			BackgroundColor = SystemColors.Window,
 		};
 		object _dataSource;
 
