@@ -10,4 +10,5 @@ start_standins
 # The DMS data set the tests start from; the DMS stand-in maps the program's drive there.
 cp -r stubs/avb32/data/. "$STANDIN_DIR/dms/"
 export AVB_ROOT="$STANDIN_DIR/dms" STANDIN_DIR SQL_PORT OEM_PORT FTP_PORT
-MONO_IOMAP=all dotnet test tests/GWM.Tests -c Release --no-build "$@"
+# MONO_PATH lets the AppDomains the program makes for its DMS calls find its assemblies.
+MONO_PATH="$PWD/tests/GWM.Tests/bin/Release/net48" MONO_IOMAP=all dotnet test tests/GWM.Tests -c Release --no-build "$@"

@@ -21,6 +21,10 @@ namespace TALRARA
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
+            // Start-up: the DMS folders, then the database (created on the first run).
+            modComm.GetWorkingFolders();
+            modComm.DBExists();
+
             FormManager.MainForm = new FrmMain();
             Application.Run(FormManager.MainForm);
         }
