@@ -332,7 +332,7 @@ namespace QUATALOR
                     }
                     else
                     {
-                        string[] fileSqlPath = Directory.GetFiles(SqlDir);
+                        string[] fileSqlPath = Array.ConvertAll(Directory.GetFiles(SqlDir), f => SqlDir + Path.GetFileName(f));
                         Array.Sort(fileSqlPath);
 
                         // find the pos of the file we last ran then run all others
