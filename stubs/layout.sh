@@ -8,6 +8,7 @@ layout_install() {
     mkdir -p "$APP_DIR/XML"
     cp -r 002_TALRARA/bin/Release/net48/. "$APP_DIR/"
     cp -r 001_QUATALOR/bin/Release/net48/. "$APP_DIR/"
+    cp stubs/LaborTimeGuide/bin/Release/net48/GMLTGGWM.exe "$APP_DIR/"
     if [ ! -d "$INSTALL_ROOT/ASIP/DATA" ]; then
         cp -r stubs/avb32/data/. "$INSTALL_ROOT/"
         # The DMS set-up names the install's own drive; sqlserver.ini names the SQL Server.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using GWM.Main;
 using TALRARA.Common;
+using TALRARA.Setup;
 
 #endregion
 
@@ -24,6 +25,16 @@ namespace TALRARA
             // Start-up: the DMS folders, then the database (created on the first run).
             modComm.GetWorkingFolders();
             modComm.DBExists();
+
+            // The dealer set-up is asked for until the BAC, name, language and country are known.
+            GwmSettings settings = GWMConfigManager.Settings;
+            if (string.IsNullOrEmpty(settings.BACCode) || string.IsNullOrEmpty(settings.DealershipName)
+                || string.IsNullOrEmpty(settings.LanguageCode) || string.IsNullOrEmpty(settings.Country))
+            {
+                using (FrmDealerInfo dealerInfo = new FrmDealerInfo())
+                    dealerInfo.ShowDialog();
+            }
+            CacheManager.RemoveDynamicData("SHOWLOADFORM");
 
             FormManager.MainForm = new FrmMain();
             Application.Run(FormManager.MainForm);

@@ -137,7 +137,7 @@ namespace TALRARA
         {
             get
             {
-                return _LtgPath2;
+                return _LtgPath;
             }
         }
 

@@ -1203,7 +1203,7 @@ namespace TALRARA.Claim
                         lblP_LabelBar.Visible = true;
                         btnP_Save.Visible = true;
                         btnP_Delete.Visible = true;
-                        tabClaimEntry.Tabs[2].Enabled = true;
+                        tabClaimEntry.Tabs[3].Enabled = true;
                     }
                     else
                     {
@@ -1212,15 +1212,15 @@ namespace TALRARA.Claim
                         lblP_LabelBar.Visible = false;
                         btnP_Delete.Visible = false;
                         btnP_Save.Visible = false;
-                        tabClaimEntry.Tabs[2].Enabled = false;
+                        tabClaimEntry.Tabs[3].Enabled = false;
                     }
                     // Enable/Disable Net Items Tab
                     if (_NetItemAmount != string.Empty || _NetItemCode != string.Empty)
                     {
-                        // Tab index 3 holds the net items. It is enabled if either net item field
+                        // Tab index 4 holds the net items. It is enabled if either net item field
                         // applies. The notes label appears only when the net item code is
                         // required.
-                        tabClaimEntry.Tabs[3].Enabled = true;
+                        tabClaimEntry.Tabs[4].Enabled = true;
                         if (_NetItemCode == "R")
                         {
                             lblNetItemNotes.Visible = true;
@@ -1232,7 +1232,7 @@ namespace TALRARA.Claim
                     }
                     else
                     {
-                        tabClaimEntry.Tabs[3].Enabled = false;
+                        tabClaimEntry.Tabs[4].Enabled = false;
                         lblNetItemNotes.Visible = false;
                     }
 

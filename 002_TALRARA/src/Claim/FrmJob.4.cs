@@ -8,27 +8,12 @@ using System.Windows.Forms;
 using TALRARA.DMS;
 using System.Data.SqlClient;
 using TALRARA.Common;
+using TALRARA.UserControls;
 
 namespace TALRARA.Claim
 {
     public partial class FrmJob : Form
     {
-        //Class Level Variables
-        private const int _LineHeight = 25;
-        private TALRARA.DMS.RepairOrderData _ROData;
-        private int _LineNumber;
-        private int _NetItemIndex = -1;
-        private string _NetItemCode;
-        private System.Data.DataTable _NetItemsTable;
-        private AddInfo _UcAdditionalInfo = null;
-        private InvoiceNum _UcInvoice = null;
-        private Net_Item _UcNetItemAmt = null;
-        private RentalVin _UcRentalVin = null;
-        private RentalDays _UcRentalDays = null;
-        private TALRARA.UserControls.RentalReason _UcRentalReason = null;
-        private TowingDist _UcTowingDist = null;
-        private TALRARA.UserControls.FreightPostage _UcFreightPostage = null;
-        private DataTable _UnassignedSubletsTable = null;
 
         # region Navigation
 
@@ -389,8 +374,8 @@ namespace TALRARA.Claim
             msgBldr.Append("Net Item Type".PadRight(60));
             msgBldr.Append("Net Item Amount".PadLeft(20));
             lblNI_Table.Text = msgBldr.ToString();
-            // Tab 3 starts disabled. The back navigation skips it while it stays disabled.
-            tabClaimEntry.Tabs[3].Enabled = false;
+            // Tab 4 starts disabled. The back navigation skips it while it stays disabled.
+            tabClaimEntry.Tabs[4].Enabled = false;
         }
 
         /// <summary>

@@ -469,7 +469,7 @@ namespace TALRARA.Claim
             {
                 switch (cmbG_CommentsType.SelectedItem.ToString().Trim())
                 {
-                    case "VALRABEX Authorization":
+                    case "GM Authorization":
                         row["Comment_Type"] = "GMAuth";
                         row["WaiveDeductible"] = chkG_WaiveDeductible.Checked;
 
@@ -503,7 +503,7 @@ namespace TALRARA.Claim
                         row["PreAuthComments"] = string.Empty;
                         break;
 
-                    case "VALRABEX Pre-Repair Authorization":
+                    case "GM Pre-Repair Authorization":
                         row["Comment_Type"] = "GMPreAuth";
                         row["PreAuthComments"] = this.txtG_PreAuthComments.Text;
                         row["PreAuthNumber"] = this.txtG_PreAuthNum.Text;

@@ -256,8 +256,9 @@ namespace TALRARA.Claim
 					string exepath = startpath + @"\GMLTGGWM.exe";
 
 					// Arguments are passed as one comma separated string: tape path with trailing
-					// backslash, labor rate, percent, VIN, then true.
-					var info = new ProcessStartInfo(exepath, path + ", " + rate + ", " + percent + ", " + vin + ",true");
+					// backslash (quoted, so its backslashes arrive as they are under Mono too),
+					// labor rate, percent, VIN, then true.
+					var info = new ProcessStartInfo(exepath, "\"" + path + "\", " + rate + ", " + percent + ", " + vin + ",true");
 					var p = new Process { StartInfo = info };
 					p.Start();
 					// This blocks the UI thread until the lookup tool exits; no timeout is

@@ -689,8 +689,8 @@ namespace TALRARA.Claim
             btnP_Delete.Visible = false;
             btnP_Save.Visible = false;
 
-            // Disables tab index 2, which the Back and Continue handlers label as the Labor tab.
-            tabClaimEntry.Tabs[2].Enabled = false;
+            // Disables tab index 3, the Parts tab.
+            tabClaimEntry.Tabs[3].Enabled = false;
 #endregion
         }
         #endregion

@@ -29,14 +29,14 @@ namespace TALRARA
         #region Methods
 
         /// <summary>
-        /// Shows the section of the help file headed [formName].
+        /// Shows the section of the help file beside the program headed [formName].
         /// </summary>
         internal void ShowVeltaRioHelp(string formName)
         {
             StringBuilder section = new StringBuilder();
             bool inSection = false;
 
-            foreach (string line in File.ReadAllLines(Path.Combine(Application.StartupPath, HELPFILE)))
+            foreach (string line in File.ReadAllLines(Path.Combine(Path.GetDirectoryName(typeof(frmHelp).Assembly.Location), HELPFILE)))
             {
                 if (line.StartsWith("["))
                 {

@@ -4,6 +4,7 @@ using System;
 using System.Windows.Forms;
 
 using TALRARA.Common;
+using TALRARA.Setup;
 
 #endregion
 
@@ -33,6 +34,18 @@ namespace GWM.Main
         private void MnuExitClick(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void MnuDealerSetupClick(object sender, EventArgs e)
+        {
+            using (FrmDealerInfo dealerInfo = new FrmDealerInfo())
+                dealerInfo.ShowDialog(this);
+        }
+
+        private void MnuSystemSettingsClick(object sender, EventArgs e)
+        {
+            using (FrmSysSet sysSet = new FrmSysSet())
+                sysSet.ShowDialog(this);
         }
 
         #endregion
