@@ -8,6 +8,12 @@ namespace GWM.Main
         private System.Windows.Forms.ToolStripMenuItem mnuSetup;
         private System.Windows.Forms.ToolStripMenuItem mnuDealerSetup;
         private System.Windows.Forms.ToolStripMenuItem mnuSystemSettings;
+        private System.Windows.Forms.ToolStripMenuItem mnuSendDiagnostics;
+        private System.Windows.Forms.ToolStripMenuItem mnuClaims;
+        private System.Windows.Forms.ToolStripMenuItem mnuSendClaims;
+        private System.Windows.Forms.ToolStripMenuItem mnuTransSummary;
+        private System.Windows.Forms.ToolStripMenuItem mnuSendAttachment;
+        private System.Windows.Forms.ToolStripMenuItem mnuStandardCodes;
 
         private void InitializeComponent()
         {
@@ -17,6 +23,12 @@ namespace GWM.Main
             this.mnuSetup = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDealerSetup = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSystemSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSendDiagnostics = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuClaims = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSendClaims = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTransSummary = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSendAttachment = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuStandardCodes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -24,12 +36,14 @@ namespace GWM.Main
             // 
             this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuFile,
+            this.mnuClaims,
             this.mnuSetup});
             this.mnuMain.Name = "mnuMain";
             // 
             // mnuFile
             // 
             this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuSendDiagnostics,
             this.mnuExit});
             this.mnuFile.Name = "mnuFile";
             this.mnuFile.Text = "&File";
@@ -40,11 +54,45 @@ namespace GWM.Main
             this.mnuExit.Text = "E&xit";
             this.mnuExit.Click += new System.EventHandler(this.MnuExitClick);
             // 
+            // mnuSendDiagnostics
+            // 
+            this.mnuSendDiagnostics.Name = "mnuSendDiagnostics";
+            this.mnuSendDiagnostics.Text = "Send &Diagnostics";
+            this.mnuSendDiagnostics.Click += new System.EventHandler(this.MnuSendDiagnosticsClick);
+            // 
+            // mnuClaims
+            // 
+            this.mnuClaims.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuSendClaims,
+            this.mnuTransSummary,
+            this.mnuSendAttachment});
+            this.mnuClaims.Name = "mnuClaims";
+            this.mnuClaims.Text = "&Claims";
+            // 
+            // mnuSendClaims
+            // 
+            this.mnuSendClaims.Name = "mnuSendClaims";
+            this.mnuSendClaims.Text = "Send &Claims...";
+            this.mnuSendClaims.Click += new System.EventHandler(this.MnuSendClaimsClick);
+            // 
+            // mnuTransSummary
+            // 
+            this.mnuTransSummary.Name = "mnuTransSummary";
+            this.mnuTransSummary.Text = "&Transaction Summary...";
+            this.mnuTransSummary.Click += new System.EventHandler(this.MnuTransSummaryClick);
+            // 
+            // mnuSendAttachment
+            // 
+            this.mnuSendAttachment.Name = "mnuSendAttachment";
+            this.mnuSendAttachment.Text = "Send &Attachment...";
+            this.mnuSendAttachment.Click += new System.EventHandler(this.MnuSendAttachmentClick);
+            // 
             // mnuSetup
             // 
             this.mnuSetup.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuDealerSetup,
-            this.mnuSystemSettings});
+            this.mnuSystemSettings,
+            this.mnuStandardCodes});
             this.mnuSetup.Name = "mnuSetup";
             this.mnuSetup.Text = "&Setup";
             // 
@@ -59,6 +107,12 @@ namespace GWM.Main
             this.mnuSystemSettings.Name = "mnuSystemSettings";
             this.mnuSystemSettings.Text = "System &Settings";
             this.mnuSystemSettings.Click += new System.EventHandler(this.MnuSystemSettingsClick);
+            // 
+            // mnuStandardCodes
+            // 
+            this.mnuStandardCodes.Name = "mnuStandardCodes";
+            this.mnuStandardCodes.Text = "Standard Codes &Update...";
+            this.mnuStandardCodes.Click += new System.EventHandler(this.MnuStandardCodesClick);
             // 
             // FrmMain
             // 

@@ -3,6 +3,9 @@
 using System;
 using System.Windows.Forms;
 
+using TALRARA;
+using TALRARA.Attachment;
+using TALRARA.Claim.Send;
 using TALRARA.Common;
 using TALRARA.Setup;
 
@@ -34,6 +37,35 @@ namespace GWM.Main
         private void MnuExitClick(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void MnuSendDiagnosticsClick(object sender, EventArgs e)
+        {
+            ExceptionTracker.SendExceptionsToZALDETIA();
+        }
+
+        private void MnuSendClaimsClick(object sender, EventArgs e)
+        {
+            using (FrmSendClaims sendClaims = new FrmSendClaims())
+                sendClaims.ShowDialog(this);
+        }
+
+        private void MnuTransSummaryClick(object sender, EventArgs e)
+        {
+            using (FrmTransSum transSum = new FrmTransSum())
+                transSum.ShowDialog(this);
+        }
+
+        private void MnuSendAttachmentClick(object sender, EventArgs e)
+        {
+            using (FrmAttach attach = new FrmAttach())
+                attach.ShowDialog(this);
+        }
+
+        private void MnuStandardCodesClick(object sender, EventArgs e)
+        {
+            using (FrmStandardCodes standardCodes = new FrmStandardCodes())
+                standardCodes.ShowDialog(this);
         }
 
         private void MnuDealerSetupClick(object sender, EventArgs e)
