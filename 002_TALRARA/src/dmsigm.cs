@@ -268,7 +268,7 @@ namespace TALRARA
 
             // The labor operation file is optional. On failure it is closed, and GetLopDescription
             // then returns empty descriptions.
-            if (_RenlavioGMLLOP.Open(_LtgPath + "\\GML_LOP.DAT", _LtgPath + "AD\\GML_LOP.FID", "", 30, AVBFILEMODES.AVBFM_IOUPDATE1, AVBFILEFLAGS.AVBFF_NONE) != 0)
+            if (_RenlavioGMLLOP.Open(_LtgPath + "\\GML_LOP.DAT", _LtgPath + "\\AD\\GML_LOP.FID", "", 30, AVBFILEMODES.AVBFM_IOUPDATE1, AVBFILEFLAGS.AVBFF_NONE) != 0)
             {
                 _RenlavioGMLLOP.Close();
             }
@@ -496,10 +496,10 @@ namespace TALRARA
 
         #region Data Update Methods
 
-        public void MoveRoFromAsrogwToMSSQL(string ro)
+        public void MoveRoFromAsrogwToMSSQL(string ro, SqlTransaction mssql_trans = null)
         {
             SqlParameter[] parameters;
-            SqlTransaction mssql_trans = MSSQLDbHelper.CreateSqlTransaction();
+            mssql_trans = mssql_trans ?? MSSQLDbHelper.CreateSqlTransaction();
             RenlavioFile files_asrom;
             RenlavioFile files_asrod;
 
@@ -1165,13 +1165,13 @@ namespace TALRARA
                         }
                         if (snetitem != "")
                         {
-                            // The check runs on its own connection outside the transaction. It
-                            // sees only committed rows, not rows written earlier in this call.
+                            // The check runs in the transaction, so it sees the rows written or
+                            // deleted in it.
                             if (!NetItemExists(curJobNumber, 
                                         files_asrom.FidGet("RO").Trim(), 
                                         files_asrom.FidGetDate("ROMO", "RODAY", "ROYR"), 
                                         _RenlavioASROGW.FidGet("BAC").Trim().TrimStart( new char[] { '0' } ),
-                                        snetitem))
+                                        snetitem, mssql_trans))
                             {
                                 parameters = new SqlParameter[12];
                                 parameters[0] = MSSQLDbHelper.CreateSqlParameter("@JobNum", SqlDbType.Int, 0, curJobNumber);
@@ -1188,9 +1188,7 @@ namespace TALRARA
                                 parameters[10] = MSSQLDbHelper.CreateSqlParameter("@RentalDays", SqlDbType.Int, 0, files_asrom.FidGetInt("SLDRD", x));
                                 parameters[11] = MSSQLDbHelper.CreateSqlParameter("@RentalVin", SqlDbType.VarChar, 20, "");
 
-                                // This insert passes a null transaction, unlike every other insert
-                                // here. The row is not rolled back if a later step fails.
-                                MSSQLDbHelper.ExecuteSqlInsert("servicenetitems", parameters, null);
+                                MSSQLDbHelper.ExecuteSqlInsert("servicenetitems", parameters, mssql_trans);
                             }
                         }
                         else
@@ -1201,7 +1199,7 @@ namespace TALRARA
                                         files_asrom.FidGet("RO").Trim(), 
                                         files_asrom.FidGetDate("ROMO", "RODAY", "ROYR"),
                                         _RenlavioASROGW.FidGet("BAC").Trim().TrimStart( new char[] { '0' } ),
-                                        x+1);
+                                        x+1, mssql_trans);
 
                             parameters = new SqlParameter[10];
                             parameters[0] = MSSQLDbHelper.CreateSqlParameter("@LINENUM", SqlDbType.Int, 11, curJobNumber);
@@ -1235,8 +1233,8 @@ namespace TALRARA
             }
             catch (Exception ex)
             {
-                // Every SQL write except the net item insert shares this transaction, so a failure
-                // anywhere undoes the header, jobs, labor, parts and sublets together.
+                // Every SQL write shares this transaction (with a re-pull's delete), so a failure
+                // anywhere undoes the header, jobs, labor, parts, net items and sublets together.
                 mssql_trans.Rollback();
                 throw ( new Exception( ex.Message, ex ) );
             }
@@ -1283,14 +1281,14 @@ namespace TALRARA
             
         }
         
-        private bool NetItemExists(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, string ServiceCode)
+        private bool NetItemExists(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, string ServiceCode, SqlTransaction trans)
         {
             SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
                 connection.Open();
-                SqlCommand spCommand = new SqlCommand("SELECT * FROM ServiceNetItems WHERE JobNum = @LINENUM AND RONum = @RONUM AND \r\n                  ROOpenDate = @OPENDATE AND BAC = @BAC AND ServiceCode = @SERVICECODE", connection);
+                SqlCommand spCommand = new SqlCommand("SELECT * FROM ServiceNetItems WHERE JobNum = @LINENUM AND RONum = @RONUM AND \r\n                  ROOpenDate = @OPENDATE AND BAC = @BAC AND ServiceCode = @SERVICECODE", trans.Connection, trans);
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@LINENUM", SqlDbType.Int, 0, JobNum));
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@RONUM", SqlDbType.VarChar, 20, RONum));
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@OPENDATE", SqlDbType.DateTime, 0, ROOpenedDate));
@@ -1324,14 +1322,14 @@ namespace TALRARA
             return false;
         }
 
-        private bool SubletExits(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, int SubletNum)
+        private bool SubletExits(int JobNum, string RONum, DateTime ROOpenedDate, string BAC, int SubletNum, SqlTransaction trans)
         {
             SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
             {
                 connection.Open();
-                SqlCommand spCommand = new SqlCommand("SELECT * FROM Sublets WHERE JobNum = @LINENUM AND RONum = @RONUM AND \r\n                  ROOpenDate = @OPENDATE AND BAC = @BAC AND SubNum = @SUBNUM", connection);
+                SqlCommand spCommand = new SqlCommand("SELECT * FROM Sublets WHERE JobNum = @LINENUM AND RONum = @RONUM AND \r\n                  ROOpenDate = @OPENDATE AND BAC = @BAC AND SubNum = @SUBNUM", trans.Connection, trans);
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@LINENUM", SqlDbType.Int, 0, JobNum));
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@RONUM", SqlDbType.VarChar, 20, RONum));
                 spCommand.Parameters.Add(DbHelper.CreateParameter("@OPENDATE", SqlDbType.DateTime, 0, ROOpenedDate));
@@ -1575,11 +1573,8 @@ namespace TALRARA
 
         internal double GetTimeFromUnits(int units)
         {
-            // Integer division runs first: 60 / UPH truncates before the cast to double. With UPH
-            // 10 one unit is 6 minutes, so 15 units gives (6 * 15) / 60 = 1.5 hours. A UPH that
-            // does not divide 60 loses minutes (UPH 7 makes each unit 8 minutes, not 8.57). A UPH
-            // of zero throws DivideByZeroException.
-            return ((double)(60 / _RenlavioASD.FidGetInt("UPH")) * (double)units) / 60;
+            // With UPH 10 one unit is 6 minutes, so 15 units gives (6 * 15) / 60 = 1.5 hours.
+            return ((60.0 / _RenlavioASD.FidGetInt("UPH")) * (double)units) / 60;
         }
 
         private string GetPartDesc(string pn)

@@ -107,6 +107,9 @@ namespace GWM.Tests
 
         private static void WriteManifest(string appVersion, string appUrl, string dbVersion, string dbUrl)
         {
+            // The updater leaves its reader of the manifest to the finalizer.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             File.WriteAllText("VersionInfo.xml", string.Format(
                 "<Versions><Application><AppName>GWM</AppName><VersionNum>{0}</VersionNum><URL>{1}</URL></Application>" +
                 "<Application><AppName>GWM_DB</AppName><VersionNum>{2}</VersionNum><URL>{3}</URL></Application></Versions>",

@@ -128,8 +128,13 @@ namespace TALRARA.DMS
 
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
+			DMSIGM.OpenData();
 
-			return DMSIGM.GetDefaultCountryCode();
+			var code = DMSIGM.GetDefaultCountryCode();
+
+			DMSIGM.CloseData();
+
+			return code;
 
 		}
 
@@ -140,8 +145,13 @@ namespace TALRARA.DMS
 
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
+			DMSIGM.OpenData();
 
-			return DMSIGM.GetDefaultMileageUnit();
+			var unit = DMSIGM.GetDefaultMileageUnit();
+
+			DMSIGM.CloseData();
+
+			return unit;
 
 		}
 
@@ -152,8 +162,13 @@ namespace TALRARA.DMS
 
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
+			DMSIGM.OpenData();
 
-			return DMSIGM.ISCDN;
+			var cdn = DMSIGM.ISCDN;
+
+			DMSIGM.CloseData();
+
+			return cdn;
 
 		}
 
@@ -164,8 +179,13 @@ namespace TALRARA.DMS
 
 			DMSIGM.DATAPATH = _data;
 			DMSIGM.ADPATH = _ad;
-			
-			return DMSIGM.LABORLEVEL;
+			DMSIGM.OpenData();
+
+			var level = DMSIGM.LABORLEVEL;
+
+			DMSIGM.CloseData();
+
+			return level;
 		}
 		
 		internal DataTable LaborRates()
@@ -289,13 +309,16 @@ namespace TALRARA.DMS
 				{
 					connection.Open();
 
+					// The dealer's rows are replaced by the DMS lists.
+					SqlCommand delete = new SqlCommand("DELETE FROM AdvisorTechInfo WHERE BAC = @BAC", connection);
+					delete.Parameters.Add(DbHelper.CreateParameter("@BAC", SqlDbType.VarChar, 11, GWMConfigManager.Settings.BACCode));
+					delete.ExecuteNonQuery();
 
 					_RenlavioASADV.Posn("", AVBPOSNFLAGS.AVBGENERIC);
 					while (_RenlavioASADV.Read() == 0)
 					{
 						// Advisors are inserted with EmpType "A" and a two-digit EmpID, for
-						// example 7 becomes "07". Nothing removes existing rows first, so repeated
-						// calls add duplicate rows.
+						// example 7 becomes "07".
 						SqlCommand cmd = new SqlCommand(
 							@"INSERT INTO AdvisorTechInfo (BAC, EmpID, EmpType, EmpName, EmpGMIN) VALUES 
                                                         (@BAC, @EMPID, @EMPTYPE, @EMPNAME, @EMPGMIN)", connection);
@@ -633,9 +656,9 @@ namespace TALRARA.DMS
 		}
 		
 		/// <summary>
-		/// Deletes the RO stored under _OriginalBAC and then reloads it under bac. Returns false
-		/// only when the delete was rolled back. An empty ro returns true right after the delete
-		/// step and never reloads.
+		/// Deletes the RO stored under _OriginalBAC and reloads it from the DMS, unless it is stored
+		/// under bac already. The reload commits the delete with it, or rolls both back; false means
+		/// nothing changed. An empty ro only runs the delete.
 		/// </summary>
 		internal bool Reload_RO_From_DMS(string ro, string roOpenDate, string bac, string _OriginalBAC)
 		{
@@ -649,42 +672,23 @@ namespace TALRARA.DMS
 			bool deletesuccessful = false;
 			DMSIGM.OpenData();
 
+			bool reload = ro != "" && (bac == _OriginalBAC || !NewROFromDMS(ro, roOpenDate, bac));
 			SqlTransaction trans = MSSQLDbHelper.CreateSqlTransaction();
 			try
 			{
 				RepairOrderData.Delete(ro, roOpenDate, _OriginalBAC, trans);
-				trans.Commit();
+				if (reload)
+					DMSIGM.MoveRoFromAsrogwToMSSQL(ro, trans);
+				else
+					trans.Commit();
 				deletesuccessful = true;
 			}
 			catch (Exception ex)
 			{
-				trans.Rollback();
+				// A failed reload has rolled the transaction back already.
+				if (trans.Connection != null)
+					trans.Rollback();
                 modComm.HandleException(ex, "Repull: " + ro);
-			}
-
-			// This return leaves DMSIGM open, because it skips the CloseData at the end.
-			if (ro == "")
-				return true;
-
-			if (deletesuccessful)
-			{
-				try
-				{
-					// The MSSQL list is read both before and after the move, and both results are
-					// discarded.
-					DMSIGM.GetRoListFromMSSQL(bac);
-
-					if (!NewROFromDMS(ro, roOpenDate, bac))
-					{
-						DMSIGM.MoveRoFromAsrogwToMSSQL(ro);
-					}
-
-					DMSIGM.GetRoListFromMSSQL(bac);
-				}
-				catch (Exception ex)
-				{
-                    modComm.HandleException(ex, "Repull: " + ro);
-				}
 			}
 
 			DMSIGM.CloseData();
