@@ -14,6 +14,8 @@ namespace GWM.Main
         private System.Windows.Forms.ToolStripMenuItem mnuTransSummary;
         private System.Windows.Forms.ToolStripMenuItem mnuSendAttachment;
         private System.Windows.Forms.ToolStripMenuItem mnuStandardCodes;
+        private System.Windows.Forms.ToolStripMenuItem mnuPreAuth;
+        private System.Windows.Forms.ToolStripMenuItem mnuPreAuthStatus;
 
         private void InitializeComponent()
         {
@@ -29,6 +31,8 @@ namespace GWM.Main
             this.mnuTransSummary = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSendAttachment = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStandardCodes = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPreAuth = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPreAuthStatus = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -65,7 +69,9 @@ namespace GWM.Main
             this.mnuClaims.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSendClaims,
             this.mnuTransSummary,
-            this.mnuSendAttachment});
+            this.mnuSendAttachment,
+            this.mnuPreAuth,
+            this.mnuPreAuthStatus});
             this.mnuClaims.Name = "mnuClaims";
             this.mnuClaims.Text = "&Claims";
             // 
@@ -86,6 +92,18 @@ namespace GWM.Main
             this.mnuSendAttachment.Name = "mnuSendAttachment";
             this.mnuSendAttachment.Text = "Send &Attachment...";
             this.mnuSendAttachment.Click += new System.EventHandler(this.MnuSendAttachmentClick);
+            // 
+            // mnuPreAuth
+            // 
+            this.mnuPreAuth.Name = "mnuPreAuth";
+            this.mnuPreAuth.Text = "&Pre-Authorization...";
+            this.mnuPreAuth.Click += new System.EventHandler(this.MnuPreAuthClick);
+            // 
+            // mnuPreAuthStatus
+            // 
+            this.mnuPreAuthStatus.Name = "mnuPreAuthStatus";
+            this.mnuPreAuthStatus.Text = "Pre-Authorization &Status...";
+            this.mnuPreAuthStatus.Click += new System.EventHandler(this.MnuPreAuthStatusClick);
             // 
             // mnuSetup
             // 

@@ -7,6 +7,8 @@ using TALRARA;
 using TALRARA.Attachment;
 using TALRARA.Claim.Send;
 using TALRARA.Common;
+using TALRARA.PreAuth.Request;
+using TALRARA.PreAuth.Status;
 using TALRARA.Setup;
 
 #endregion
@@ -60,6 +62,18 @@ namespace GWM.Main
         {
             using (FrmAttach attach = new FrmAttach())
                 attach.ShowDialog(this);
+        }
+
+        private void MnuPreAuthClick(object sender, EventArgs e)
+        {
+            using (FrmPreAuth preAuth = new FrmPreAuth())
+                preAuth.ShowDialog(this);
+        }
+
+        private void MnuPreAuthStatusClick(object sender, EventArgs e)
+        {
+            using (FrmPAStatus paStatus = new FrmPAStatus())
+                paStatus.ShowDialog(this);
         }
 
         private void MnuStandardCodesClick(object sender, EventArgs e)

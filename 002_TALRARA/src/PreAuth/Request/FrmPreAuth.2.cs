@@ -2,11 +2,13 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using TALRARA.Communications;
 using TALRARA.Common;
 using Infragistics.Win.UltraWinTabControl;
+using TALRARA.UserControls;
 
 namespace TALRARA.PreAuth.Request
 {
@@ -76,6 +78,108 @@ namespace TALRARA.PreAuth.Request
                 btnNI_Save.Enabled = false;
                 btnDeleteNI.Visible = false;
                 btnDeleteNI.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Save needs an amount and every required detail of the type.
+        /// </summary>
+        private void NetItemTextChanged()
+        {
+            btnNI_Save.Enabled = _ucNetItemAmt.Get_NetItemAmt() != 0 &&
+                !(panNetItems.Controls.Contains(_ucAdditionalInfo) && _ucAdditionalInfo.Required && _ucAdditionalInfo.Get_AdditionalInfo() == string.Empty) &&
+                !(panNetItems.Controls.Contains(_ucInvoice) && _ucInvoice.Required && _ucInvoice.Get_InvoiceNumber() == string.Empty) &&
+                !(panNetItems.Controls.Contains(_ucRentalVin) && _ucRentalVin.Required && _ucRentalVin.Get_Vin() == string.Empty) &&
+                !(panNetItems.Controls.Contains(_ucRentalDays) && _ucRentalDays.Required && _ucRentalDays.Get_Days() == string.Empty) &&
+                !(panNetItems.Controls.Contains(_ucRentalReason) && _ucRentalReason.Required && _ucRentalReason.GetReason() == string.Empty) &&
+                !(panNetItems.Controls.Contains(_ucTowingDist) && _ucTowingDist.Required && _ucTowingDist.Get_Distance() == string.Empty);
+        }
+
+        /// <summary>
+        /// Adds one control per detail field the net item code has for the business unit, each
+        /// LineHeight below the last: status "R" makes it required, "O" optional.
+        /// </summary>
+        private void NetItemAdditionalInfo(string code, int yPos, int xPos)
+        {
+            SqlConnection connection = new SqlConnection(GWMConfigManager.ConnectionString);
+            try
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(@"SELECT AdditionalDesc, FieldActiveStatus FROM NetItemAdditionalFields 
+                                                       WHERE NetItemCode = @NETITEMCODE AND BusinessUnit = @BUSINESSUNIT AND FieldActiveStatus IN ('R', 'O')", connection);
+                command.Parameters.Add(DbHelper.CreateParameter("@NETITEMCODE", SqlDbType.VarChar, 5, code));
+                command.Parameters.Add(DbHelper.CreateParameter("@BUSINESSUNIT", SqlDbType.VarChar, 50, cmbBusinessUnit.SelectedItem != null ? cmbBusinessUnit.SelectedItem.DataValue.ToString() : string.Empty));
+                SqlDataReader reader = command.ExecuteReader();
+                try
+                {
+                    while (reader.Read())
+                    {
+                        bool required = reader[1].ToString().Trim() == "R";
+                        UserControl field = null;
+                        switch (reader[0].ToString().Trim())
+                        {
+                            case "Additional Information":
+                                _ucAdditionalInfo = new AddInfo();
+                                _ucAdditionalInfo.Required = required;
+                                _ucAdditionalInfo.InfoTextChanged += NetItemTextChanged;
+                                field = _ucAdditionalInfo;
+                                break;
+                            case "Invoice Number":
+                                _ucInvoice = new InvoiceNum();
+                                _ucInvoice.Required = required;
+                                _ucInvoice.InvoiceTextChanged += NetItemTextChanged;
+                                field = _ucInvoice;
+                                break;
+                            case "Rental VIN":
+                                _ucRentalVin = new RentalVin();
+                                _ucRentalVin.Required = required;
+                                _ucRentalVin.VinTextChanged += NetItemTextChanged;
+                                field = _ucRentalVin;
+                                break;
+                            case "Rental Days":
+                                _ucRentalDays = new RentalDays();
+                                _ucRentalDays.Required = required;
+                                _ucRentalDays.DaysTextChanged += NetItemTextChanged;
+                                field = _ucRentalDays;
+                                break;
+                            case "Rental Reason":
+                                _ucRentalReason = new RentalReason();
+                                _ucRentalReason.Required = required;
+                                _ucRentalReason.ReasonChanged += NetItemTextChanged;
+                                foreach (DataRow row in CacheManager.Rentalreasons.Rows)
+                                {
+                                    _ucRentalReason.AddReason(row[0].ToString(), row[1].ToString());
+                                }
+                                field = _ucRentalReason;
+                                break;
+                            case "Towing Distance":
+                                _ucTowingDist = new TowingDist();
+                                _ucTowingDist.Required = required;
+                                _ucTowingDist.DistanceTextChanged += NetItemTextChanged;
+                                field = _ucTowingDist;
+                                break;
+                        }
+                        if (field != null)
+                        {
+                            yPos += LineHeight;
+                            panNetItems.Controls.Add(field);
+                            field.Location = new Point(xPos, yPos);
+                            field.TabIndex = 3;
+                        }
+                    }
+                }
+                finally
+                {
+                    reader.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                modComm.HandleException(ex, "Net Items");
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
@@ -238,6 +342,71 @@ namespace TALRARA.PreAuth.Request
         }
 
         /// <summary>
+        /// Shows the Attachment Required banner when every field of one of the business unit's
+        /// pre-repair attachment rules matches the request.
+        /// </summary>
+        private void CheckAttachmentRequired()
+        {
+            SqlParameter[] parameters = new SqlParameter[1];
+            parameters[0] = MSSQLDbHelper.CreateSqlParameter("@BUSINESSUNIT", SqlDbType.VarChar, 50, cmbBusinessUnit.SelectedItem != null ? cmbBusinessUnit.SelectedItem.DataValue.ToString() : string.Empty);
+            _attachmentRules = MSSQLDbHelper.ExecuteDataTable(@"SELECT RuleId, FieldName, FieldValue FROM PRAAttachRules_DataElement_Value WHERE RuleId IN 
+                                                  (SELECT RuleId FROM PRAAttachRules_DataElement_Value WHERE FieldName = 'Business Unit' AND FieldValue = @BUSINESSUNIT) 
+                                                  AND FieldName <> 'Business Unit'", parameters);
+
+            DataTable ruleFields = _attachmentRules.DefaultView.ToTable(true, "RuleId", "FieldName");
+            foreach (DataRow rule in _attachmentRules.DefaultView.ToTable(true, "RuleId").Rows)
+            {
+                bool isMatch = true;
+                foreach (DataRow field in ruleFields.Select("RuleId = " + rule[0]))
+                {
+                    isMatch = isMatch && RuleCheck(rule[0].ToString(), field[1].ToString());
+                }
+                if (isMatch)
+                {
+                    panAttachment.Visible = true;
+                    return;
+                }
+            }
+            panAttachment.Visible = false;
+        }
+
+        /// <summary>
+        /// True when the rule lists the request's value for the field; a field not handled here
+        /// never matches.
+        /// </summary>
+        private bool RuleCheck(string ruleNum, string dataElement)
+        {
+            string filter = "RuleId = " + ruleNum + " AND FieldName = '" + dataElement + "' AND FieldValue = '{0}'";
+            switch (dataElement)
+            {
+                case "Claim Category":
+                    string claimCat = "";
+                    foreach (CheckBox flag in new CheckBox[] { chkFlag1, chkFlag2, chkFlag3, chkFlag4, chkFlag5 })
+                    {
+                        if (flag.Text != string.Empty && flag.Checked)
+                        {
+                            claimCat = flag.Tag.ToString();
+                        }
+                    }
+                    return _attachmentRules.Select(string.Format(filter, claimCat)).Length > 0;
+                case "Transaction Type":
+                    return cmbTransactionType.SelectedItem != null && _attachmentRules.Select(string.Format(filter, cmbTransactionType.SelectedItem.ToString().Substring(0, 4))).Length > 0;
+                case "Labor Operation":
+                    return _attachmentRules.Select(string.Format(filter, txtLaborCode.Text)).Length > 0;
+                case "Net Item":
+                    foreach (DataRow row in _netItemsTable.Rows)
+                    {
+                        if (_attachmentRules.Select(string.Format(filter, row["Service_Code"])).Length > 0)
+                        {
+                            return true;
+                        }
+                    }
+                    return false;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// The five flags behave like a radio group: checking one unchecks the others. Handlers
         /// return early on uncheck, so these cascaded unchecks do not trigger each other again.
         /// </summary>
@@ -323,8 +492,8 @@ namespace TALRARA.PreAuth.Request
                 laborRate = cmbLaborRate.SelectedItem.ToString().Substring(0, 5).Trim();
             }
 
-            // ClaimType uses five characters, while the lookups use four.
-            c.RepairOrders.Jobs.WarrantyClaimData.ClaimType = cmbTransactionType.SelectedItem.ToString().Substring(0, 5);
+            // ClaimType is the four-character code, as in the lookups.
+            c.RepairOrders.Jobs.WarrantyClaimData.ClaimType = cmbTransactionType.SelectedItem.ToString().Substring(0, 4);
             // Currency signs and thousands separators are stripped before sending, so "$1,234.50"
             // is sent as "1234.50".
             c.RepairOrders.Jobs.WarrantyClaimData.AddPrice("Labor", txtLaborTotal.Text.Replace("$", "").Replace(",", ""));
@@ -450,6 +619,7 @@ namespace TALRARA.PreAuth.Request
                     // card and VIN that were sent.
                     if (res.RONum.Trim() == txtJobCard.Text && res.VIN.Trim() == txtVIN.Text)
                     {
+                        CacheManager.PreAuthAuthNum = res.AuthorizationNum;
                         frmAuthNum frmAuth = new frmAuthNum();
                         frmAuth.txtAuthNum.Text = res.AuthorizationNum;
                         frmAuth.DialogResult = DialogResult.None;
@@ -572,8 +742,11 @@ namespace TALRARA.PreAuth.Request
             txtAuthCode.Text = string.Empty;
 
             cmbNI_NetItemType.SelectedIndex = -1;
-            // Replaces the extra cost table, so all entered items are dropped.
+            // Replaces the extra cost table, so all entered items are dropped, and empties both
+            // lists.
             CreateNetItemsDt();
+            FillNiList();
+            lbP_Parts.Items.Clear();
 
             txtLaborTotal.Text = string.Empty;
             txtPartsTotal.Text = string.Empty;

@@ -244,9 +244,9 @@ namespace TALRARA.PreAuth.Request
                     command.Parameters.Add(DbHelper.CreateParameter("@VIN", SqlDbType.VarChar, 20, txtVIN.Text));
                     command.Parameters.Add(DbHelper.CreateParameter("@CONTACTNAME", SqlDbType.VarChar, 80, txtContactName.Text));
                     // When the phone box holds only mask characters, such as "() -", an empty
-                    // string is sent instead of the raw mask text. Otherwise the text goes through
-                    // as typed, mask characters included.
-                    command.Parameters.Add((txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim() != string.Empty) ? DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, txtPhone.Text) : DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, string.Empty));
+                    // string is sent instead of the raw mask text. Otherwise the digits go through
+                    // without the mask characters, which would not fit the ten characters.
+                    command.Parameters.Add((txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim() != string.Empty) ? DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim()) : DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, string.Empty));
                     int parsedOdometer;
                     if (!(int.TryParse(txtOdometer.Text, out parsedOdometer)))
                     {
@@ -427,7 +427,7 @@ namespace TALRARA.PreAuth.Request
                     command.Parameters.Add(DbHelper.CreateParameter("@VIN", SqlDbType.VarChar, 20, txtVIN.Text));
                     command.Parameters.Add(DbHelper.CreateParameter("@CONTACTNAME", SqlDbType.VarChar, 80, txtContactName.Text));
                     // Mask-only phone text becomes an empty string, as it does in the update.
-                    command.Parameters.Add((txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim() != string.Empty) ? DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, txtPhone.Text) : DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, string.Empty));
+                    command.Parameters.Add((txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim() != string.Empty) ? DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, txtPhone.Text.Replace("(", "").Replace(")", "").Replace("-", "").Trim()) : DbHelper.CreateParameter("@CONTACTPHONE", SqlDbType.VarChar, 10, string.Empty));
                     int parsedOdometer;
                     if (!(int.TryParse(txtOdometer.Text, out parsedOdometer)))
                     {

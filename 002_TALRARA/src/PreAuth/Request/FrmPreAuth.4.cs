@@ -9,7 +9,6 @@ namespace TALRARA.PreAuth.Request
     using System.Text;
     using System.Windows.Forms;
     using TALRARA.Common;
-    using TALRARA.PreAuth.Search;
 
 
     using Infragistics.Win.UltraWinEditors;
@@ -17,7 +16,6 @@ namespace TALRARA.PreAuth.Request
     using DataRowState = System.Data.DataRowState;
     using DataRowView = System.Data.DataRowView;
     using DataTable = System.Data.DataTable;
-    using TALRARA.PreAuth.Popups;
     #endregion
 
     public partial class FrmPreAuth : Form
@@ -341,11 +339,11 @@ namespace TALRARA.PreAuth.Request
       
 
         /// <summary>
-        /// Appends to lbP_Parts without clearing it, so the caller must empty the list first or
-        /// parts are shown twice.
+        /// Replaces the parts in lbP_Parts with the stored ones.
         /// </summary>
         private void LoadParts(string ro, string roOpenDate, string bac)
         {
+            this.lbP_Parts.Items.Clear();
             SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
@@ -389,6 +387,7 @@ namespace TALRARA.PreAuth.Request
 
         private void LoadPreAuthNetItems(string ro, string roOpenDate, string bac)
         {
+            this.CreateNetItemsDt();
             SqlConnection cn = new SqlConnection(GWMConfigManager.ConnectionString);
 
             try
@@ -878,6 +877,58 @@ namespace TALRARA.PreAuth.Request
         private void CompPasteClick(object sender, EventArgs e)
         {
             this.txtCCC_CompDescription.Paste();
+        }
+
+        private void DefineCauseContextMenu()
+        {
+            this.txtCCC_CauseDescription.ContextMenu = new ContextMenu();
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems.Add(new MenuItem("Cut"));
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems[0].Click += new EventHandler(this.CauseCutClick);
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems.Add(new MenuItem("Copy"));
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems[1].Click += new EventHandler(this.CauseCopyClick);
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems.Add(new MenuItem("Paste"));
+            this.txtCCC_CauseDescription.ContextMenu.MenuItems[2].Click += new EventHandler(this.CausePasteClick);
+        }
+
+        private void CauseCutClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CauseDescription.Cut();
+        }
+
+        private void CauseCopyClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CauseDescription.Copy();
+        }
+
+        private void CausePasteClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CauseDescription.Paste();
+        }
+
+        private void DefineCorrectionContextMenu()
+        {
+            this.txtCCC_CorrectionDescription.ContextMenu = new ContextMenu();
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems.Add(new MenuItem("Cut"));
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems[0].Click += new EventHandler(this.CorrectCutClick);
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems.Add(new MenuItem("Copy"));
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems[1].Click += new EventHandler(this.CorrectCopyClick);
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems.Add(new MenuItem("Paste"));
+            this.txtCCC_CorrectionDescription.ContextMenu.MenuItems[2].Click += new EventHandler(this.CorrectPasteClick);
+        }
+
+        private void CorrectCutClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CorrectionDescription.Cut();
+        }
+
+        private void CorrectCopyClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CorrectionDescription.Copy();
+        }
+
+        private void CorrectPasteClick(object sender, EventArgs e)
+        {
+            this.txtCCC_CorrectionDescription.Paste();
         }
     }
 }

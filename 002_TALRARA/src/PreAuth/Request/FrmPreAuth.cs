@@ -10,6 +10,7 @@ namespace TALRARA.PreAuth.Request
     using System.Globalization;
     using System.Text;
     using System.Net;
+    using System.Drawing;
     using System.Drawing.Printing;
 
     /// <summary>
@@ -257,9 +258,11 @@ namespace TALRARA.PreAuth.Request
         /// </summary>
         private void BtnSubmitClick(object sender, EventArgs e)
         {
-            // Cleared before the dialog so a number left over from an earlier submission cannot
-            // trigger the print and clear steps below.
+            // Cleared before the dialog so a number or choice left over from an earlier
+            // submission cannot trigger the print and clear steps below.
             CacheManager.PreAuthAuthNum = "";
+            CacheManager.PreAuthPrint = false;
+            CacheManager.PreAuthExit = false;
 
             frmSubmit pframSubmit = new frmSubmit();
             pframSubmit.ShowDialog(this);
@@ -273,6 +276,12 @@ namespace TALRARA.PreAuth.Request
 
                 // Build and send the data for the web service
                 FillRequest();
+
+                // A request the OEM gave a number for is saved as submitted.
+                if (CacheManager.PreAuthAuthNum != "")
+                {
+                    SavePreAuthDetails(true);
+                }
 
                 // Close the wait form
                 FormManager.CloseWaitForm();
@@ -298,6 +307,83 @@ namespace TALRARA.PreAuth.Request
             }
         }
 
+        /// <summary>
+        /// A saved request has this job card, open date and BAC: Open Saved loads it, Overwrite
+        /// keeps the entered data for the next save. A request opened here is not asked about.
+        /// </summary>
+        private void Duplicate()
+        {
+            if (txtJobCard.ReadOnly)
+            {
+                return;
+            }
+
+            if (MessageBox.Show(string.Format(StringConstants.DialogMessages.DialogText.DupPreAuth, txtJobCard.Text, dtOpenDate.Text) + "\n\nYes = Open Saved, No = Overwrite",
+                                "Duplicate", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                LoadPreAuth(txtJobCard.Text, dtOpenDate.DateTime.ToShortDateString(), cmbBAC.Text);
+                txtJobCard.ReadOnly = true;
+                dtOpenDate.ReadOnly = true;
+            }
+        }
+
+        /// <summary>
+        /// Prints, or previews, the request with the authorization number the OEM gave.
+        /// </summary>
+        private void PrintPreAuth()
+        {
+            printPreAuth print = new printPreAuth();
+            print.BusinessUnit = cmbBusinessUnit.Text;
+            print.TransType = cmbTransactionType.Text;
+            print.BAC = cmbBAC.Text;
+            print.ServiceAgent = txtServiceAgent.Text;
+            print.ContactName = txtContactName.Text;
+            print.ContactPhone = txtPhone.Text;
+            print.JobCardNum = txtJobCard.Text;
+            print.OpenDate = dtOpenDate.Text;
+            print.ReferenceNumber = txtReferNum.Text;
+            print.VIN = txtVIN.Text;
+            print.Odometer = txtOdometer.Text;
+            print.OdometerUnits = cmbMileageUOM.Text;
+            print.LaborOp = txtLaborCode.Text;
+            print.LaborTime = txtBaseTime.Text;
+            print.SuppTime = txtSuppTime.Text;
+            print.OLHTime = txtOtherTime.Text;
+            print.LaborRate = cmbLaborRate.Text;
+            print.LaborTotal = txtLaborTotal.Text;
+            print.PartsTotal = txtPartsTotal.Text;
+            print.NetItemTotal = txtNetItemTotal.Text;
+            print.TaxTotal = txtTax.Text;
+            print.Deductible = txtDeductible.Text;
+            print.TotalBeforeTax = txtTotal.Text;
+            print.Comments = txtComments.Text;
+            print.AuthorizationCodes = txtAuthCode.Text;
+            StringBuilder netItems = new StringBuilder();
+            foreach (object item in lboNetItems.Items)
+            {
+                netItems.AppendLine(item.ToString());
+            }
+            print.NetItems = netItems.ToString();
+            print.NetItemsCount = lboNetItems.Items.Count;
+            print.AuthorizationNumber = CacheManager.PreAuthAuthNum;
+
+            PrintDocument document = print.PrintOrPreview(CacheManager.PreAuthPreview ? CacheManager.PrintPreview.Preview : CacheManager.PrintPreview.Print);
+            if (document == null)
+            {
+                return;
+            }
+            document.PrintPage += new PrintPageEventHandler(print.PrtDoc_PrintPage);
+            if (CacheManager.PreAuthPreview)
+            {
+                ultraPrintPreviewDialog1.Document = document;
+                ultraPrintPreviewDialog1.ShowDialog(this);
+            }
+            else
+            {
+                document.Print();
+            }
+        }
+
 
 
         #region "Net Item Logic"
@@ -320,6 +406,24 @@ namespace TALRARA.PreAuth.Request
             FillNiList();
 
             CalculateNiTotal();
+        }
+
+        private void lboNetItems_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            if (e.Index < 0)
+            {
+                return;
+            }
+
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
+            {
+                // Selected rows are drawn on grey in place of the system highlight.
+                e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State ^ DrawItemState.Selected, e.ForeColor, Color.FromArgb(208, 208, 210));
+            }
+
+            e.DrawBackground();
+            e.Graphics.DrawString(lboNetItems.Items[e.Index].ToString(), e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
+            e.DrawFocusRectangle();
         }
 
         private void BtnNiSaveClick(object sender, EventArgs e)
@@ -591,6 +695,17 @@ namespace TALRARA.PreAuth.Request
             }
 
             txtP_PartNum.Focus();
+        }
+
+        /// <summary>
+        /// The picked part is shown in the part number box.
+        /// </summary>
+        private void lbP_Parts_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lbP_Parts.SelectedIndex > -1)
+            {
+                txtP_PartNum.Text = lbP_Parts.SelectedItem.ToString();
+            }
         }
 
         #region "Form Logic"
