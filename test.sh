@@ -11,4 +11,4 @@ start_standins
 cp -r stubs/avb32/data/. "$STANDIN_DIR/dms/"
 export AVB_ROOT="$STANDIN_DIR/dms" STANDIN_DIR SQL_PORT OEM_PORT FTP_PORT
 # MONO_PATH lets the AppDomains the program makes for its DMS calls find its assemblies.
-MONO_PATH="$PWD/tests/GWM.Tests/bin/Release/net48" MONO_IOMAP=all dotnet test tests/GWM.Tests -c Release --no-build "$@"
+MONO_PATH="$PWD/tests/GWM.Tests/bin/Release/net48" MONO_IOMAP=all timeout 1200 dotnet test tests/GWM.Tests -c Release --no-build "$@"
