@@ -2,7 +2,7 @@ namespace TALRARA.UserControls
 {
     partial class RentalReason
     {
-        private System.Windows.Forms.Label lblReason;
+        protected System.Windows.Forms.Label lblReason;
         private System.Windows.Forms.ComboBox cmbReason;
 
         private void InitializeComponent()
