@@ -18,7 +18,7 @@ namespace Veltario.TALRARA
         private const string _FAddinfo = "AdditionalInfo";
         private const string _FDate = "ErrorDate";
         private const string _FTYPE = "ErrorType";
-        private const string _Fmessage = "Error Message";
+        private const string _Fmessage = "ErrorMessage";
         #endregion
 
         #region Parameter Constants
