@@ -532,6 +532,8 @@ namespace TALRARA.Claim
             // selection carries its own GMIN. AdvisorNum must hold a string, and DBNull fails the
             // cast.
             r["AdvisorGMIN"] = GetAdvisorGMIN((string)_RoData.REPAIRORDER.Rows[0]["AdvisorNum"], _RoData.BAC);
+            // Mono's binding never writes SelectedItem back, so the chosen reason is taken here.
+            r["AdjustReason"] = cmbAdjustReason.Text;
 
             // Validation errors are advisory. The user can continue to save, and only Cancel
             // aborts.

@@ -15,6 +15,7 @@ namespace GWM.Main
         private System.Windows.Forms.ToolStripMenuItem mnuSendAttachment;
         private System.Windows.Forms.ToolStripMenuItem mnuStandardCodes;
         private System.Windows.Forms.ToolStripMenuItem mnuPreAuth;
+        private System.Windows.Forms.ToolStripMenuItem mnuRepairOrders;
         private System.Windows.Forms.ToolStripMenuItem mnuPreAuthStatus;
 
         private void InitializeComponent()
@@ -32,6 +33,7 @@ namespace GWM.Main
             this.mnuSendAttachment = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStandardCodes = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPreAuth = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuRepairOrders = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPreAuthStatus = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMain.SuspendLayout();
             this.SuspendLayout();
@@ -67,6 +69,7 @@ namespace GWM.Main
             // mnuClaims
             // 
             this.mnuClaims.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuRepairOrders,
             this.mnuSendClaims,
             this.mnuTransSummary,
             this.mnuSendAttachment,
@@ -74,6 +77,12 @@ namespace GWM.Main
             this.mnuPreAuthStatus});
             this.mnuClaims.Name = "mnuClaims";
             this.mnuClaims.Text = "&Claims";
+            // 
+            // mnuRepairOrders
+            // 
+            this.mnuRepairOrders.Name = "mnuRepairOrders";
+            this.mnuRepairOrders.Text = "&Repair Orders...";
+            this.mnuRepairOrders.Click += new System.EventHandler(this.MnuRepairOrdersClick);
             // 
             // mnuSendClaims
             // 

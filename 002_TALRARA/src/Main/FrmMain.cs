@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using TALRARA;
 using TALRARA.Attachment;
+using TALRARA.Claim;
 using TALRARA.Claim.Send;
 using TALRARA.Common;
 using TALRARA.PreAuth.Request;
@@ -44,6 +45,12 @@ namespace GWM.Main
         private void MnuSendDiagnosticsClick(object sender, EventArgs e)
         {
             ExceptionTracker.SendExceptionsToZALDETIA();
+        }
+
+        private void MnuRepairOrdersClick(object sender, EventArgs e)
+        {
+            using (FrmJobHe repairOrders = new FrmJobHe())
+                repairOrders.ShowDialog(this);
         }
 
         private void MnuSendClaimsClick(object sender, EventArgs e)
