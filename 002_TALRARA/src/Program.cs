@@ -35,6 +35,7 @@ namespace TALRARA
                     dealerInfo.ShowDialog();
             }
             CacheManager.RemoveDynamicData("SHOWLOADFORM");
+            CacheManager.LoadCachedTables();
 
             FormManager.MainForm = new FrmMain();
             Application.Run(FormManager.MainForm);
