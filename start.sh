@@ -10,4 +10,4 @@ trap stop_standins EXIT
 start_standins
 layout_install
 cd "$APP_DIR"
-MONO_IOMAP=all mono GWM.exe
+LANG=en_US.UTF-8 MONO_IOMAP=all mono GWM.exe

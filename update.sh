@@ -12,4 +12,4 @@ start_standins
 layout_install
 [ -n "$1" ] && sed -i "s|key=\"AppVersionUrl\" value=\"[^\"]*\"|key=\"AppVersionUrl\" value=\"$(realpath "$1")\"|" "$APP_DIR/QUATALOR.exe.config"
 cd "$APP_DIR"
-MONO_IOMAP=all mono QUATALOR.exe
+LANG=en_US.UTF-8 MONO_IOMAP=all mono QUATALOR.exe
