@@ -15,6 +15,7 @@ wait_for_line() { # file text
 # print and preview have a printer to lay their pages out for.
 start_printer() {
     pgrep -x cupsd > /dev/null || cupsd
+    for _ in $(seq 1 50); do lpstat -r 2> /dev/null | grep -q "is running" && break; sleep 0.2; done
     lpstat -p PDF > /dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2> /dev/null
     lpadmin -d PDF
 }
