@@ -153,6 +153,37 @@ namespace GWM.Tests
         }
 
         [Fact]
+        public void SystemSettingsOpenFromTheMenuOnlyWithTheirPassword()
+        {
+            TestDb.Ensure();
+            string password = Unique();
+            Sql("UPDATE SetupData SET Pass = @p0 WHERE Section = 'SystemSettings'", password);
+            try
+            {
+                using (Form main = new GWM.Main.FrmMain())
+                {
+                    main.Show();
+                    ToolStripItem item = (ToolStripItem)main.GetType().GetField("mnuSystemSettings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    List<Type> shown = new List<Type>();
+                    Action<Form> note = dialog => { shown.Add(dialog.GetType()); dialog.Close(); };
+
+                    using (Answer(Password(password.ToLower()), note))
+                        item.PerformClick();
+                    Assert.Equal(new[] { typeof(frmMess) }, shown);
+
+                    shown.Clear();
+                    using (Answer(Password(password), note))
+                        item.PerformClick();
+                    Assert.Equal(new[] { typeof(FrmSysSet) }, shown);
+                }
+            }
+            finally
+            {
+                Sql("UPDATE SetupData SET Pass = 'NONE' WHERE Section = 'SystemSettings'");
+            }
+        }
+
+        [Fact]
         public void DealerDetailsAreSavedToGwmXml()
         {
             TestDb.Ensure();

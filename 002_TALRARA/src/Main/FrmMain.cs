@@ -85,20 +85,50 @@ namespace GWM.Main
 
         private void MnuStandardCodesClick(object sender, EventArgs e)
         {
+            if (!PasswordAccepted(CacheManager.PasswordType.SetupPassword))
+                return;
             using (FrmStandardCodes standardCodes = new FrmStandardCodes())
                 standardCodes.ShowDialog(this);
         }
 
         private void MnuDealerSetupClick(object sender, EventArgs e)
         {
+            if (!PasswordAccepted(CacheManager.PasswordType.SetupPassword))
+                return;
             using (FrmDealerInfo dealerInfo = new FrmDealerInfo())
                 dealerInfo.ShowDialog(this);
         }
 
         private void MnuSystemSettingsClick(object sender, EventArgs e)
         {
+            if (!PasswordAccepted(CacheManager.PasswordType.SystemSettingsPassword))
+                return;
             using (FrmSysSet sysSet = new FrmSysSet())
                 sysSet.ShowDialog(this);
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Asks for the section's password when one is set; only DialogResult.Yes from the
+        /// password form counts as a correct password.
+        /// </summary>
+        private bool PasswordAccepted(CacheManager.PasswordType section)
+        {
+            if (!modComm.PasswordRequired(section))
+                return true;
+
+            using (frmPass secPass = new frmPass())
+            {
+                secPass.PasswordType = section;
+                if (secPass.ShowDialog(this) == DialogResult.Yes)
+                    return true;
+            }
+
+            FormManager.ShowMessageDialog("Password Incorrect", false, false, "Password Incorrect.  The screen could not be opened.", this);
+            return false;
         }
 
         #endregion
