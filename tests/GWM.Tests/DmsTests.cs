@@ -189,16 +189,6 @@ namespace GWM.Tests
         }
 
         [Fact]
-        public void AdvisorsAndTechniciansAreListedOnce()
-        {
-            Dms(d => { d.Fill_AdvisorTechInfo(); d.Fill_AdvisorTechInfo(); return 0; });
-
-            DataTable staff = Rows("SELECT EmpType, EmpID, EmpName, EmpGMIN FROM AdvisorTechInfo WHERE BAC = @p0 ORDER BY EmpType, EmpID", Bac);
-            Assert.Equal(new[] { "A 03 SAM ADVISOR A0300003", "T 07 PAT TECHNICIAN T0700001", "T 12 LEE MECHANIC T1200002" },
-                staff.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
-        }
-
-        [Fact]
         public void PaidClaimIsWrittenAsFactoryReceivable()
         {
             string ro = Numbers.Next(900000, 999999).ToString();

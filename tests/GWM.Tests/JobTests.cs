@@ -281,6 +281,7 @@ namespace GWM.Tests
             Sql("INSERT INTO Sublets (JobNum, RONum, ROOpenDate, BAC, SubNum, SubVendor, SubLaborOp, SubCost, SubSale, AssignedStatus) VALUES (1, '12345', @p1, @p0, 1, 'ACME TOWING', '', 50, 65, 0)", ro.BAC, DateTime.Today);
             using (FrmJob form = NewJob(ro, "ZREG"))
             {
+                FillRegular(form);
                 Tab(form, 4);
                 Assert.True(Get<Panel>(form, "panWarning").Visible);
                 Answer(() => Click(form, "btnNI_Assign"), dialog =>
@@ -293,7 +294,14 @@ namespace GWM.Tests
 
                 Assert.False(Get<Panel>(form, "panWarning").Visible);
                 Assert.Equal("Towing".PadRight(60) + "65.00".PadLeft(20), Get<ListBox>(form, "lboNetItems").Items.Cast<string>().Single());
+                Tab(form, 5);
+                Click(form, "btnSave");
             }
+
+            // The repair order is saved as the repair-order screen saves it.
+            ro.Save(ro.BAC, "12345", DateTime.Today.ToString(), ro.BAC);
+            DataRow item = MSSQLDbHelper.ExecuteDataTable("SELECT ServiceCode, TotalCost FROM ServiceNetItems WHERE BAC = @BAC", new[] { new SqlParameter("@BAC", ro.BAC) }).Rows.Cast<DataRow>().Single();
+            Assert.Equal("NIT 65.00", string.Format("{0} {1:0.00}", item[0], item[1]));
         }
 
         [Fact]

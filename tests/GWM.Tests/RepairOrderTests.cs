@@ -213,6 +213,57 @@ namespace GWM.Tests
         }
 
         [Fact]
+        public void DmsTechniciansAndAdvisorsAreListedOnceAndAJobSavesWithOne()
+        {
+            string bac = NewBac();
+            DateTime opened = DateTime.Today.AddDays(-3);
+            string ro = DmsRo(bac, opened);
+            string dealerBac = GWMConfigManager.Settings.BACCode;
+            try
+            {
+                // The screen reads the DMS staff for the dealer's BAC in GWM.xml, each time it opens.
+                GWMConfigManager.Settings.BACCode = bac;
+                GWMConfigManager.SaveToFile();
+                Open().Dispose();
+                using (FrmJobHe form = Open())
+                {
+                    Find(form, ro);
+                    Assert.Equal("[03] SAM ADVISOR", string.Join(",", Get<ComboBox>(form, "cmbGMIN").Items.Cast<DataRowView>().Select(r => r["NAME"])));
+                    string[] techs = null;
+                    Answer(() => typeof(FrmJobHe).GetMethod("EditJob", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 1 }), job =>
+                    {
+                        ComboBox tech = Get<ComboBox>(job, "cmbCCC_TechNum");
+                        techs = tech.Items.Cast<DataRowView>().Select(r => r["NAME"].ToString()).ToArray();
+                        tech.SelectedIndex = tech.FindString("[12]");
+                        // What the DMS job lacks, keyed as the user would.
+                        Get<ComboBox>(job, "cmbCCC_CustCompCategory").SelectedIndex = 0;
+                        Get<ComboBox>(job, "cmbCCC_CustCompCode").SelectedIndex = 0;
+                        Get<ComboBox>(job, "cmbCCC_CauseCode").SelectedIndex = 0;
+                        Get<RichTextBox>(job, "txtCCC_CauseDescription").Text = "Loose heat shield.";
+                        Get<RichTextBox>(job, "txtCCC_CorrectionDescription").Text = "Tightened the heat shield.";
+                        Get<TextBox>(job, "txtP_CausalPart").Text = "11112222";
+                        job.GetType().GetMethod("CanSave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(job, null);
+                        UltraTabControl tabs = Get<UltraTabControl>(job, "tabClaimEntry");
+                        tabs.SelectedTab = tabs.Tabs[5];
+                        Get<Button>(job, "btnSave").PerformClick();
+                        if (job.Visible)
+                            job.Close();
+                    });
+                    Assert.Equal(new[] { "[07] PAT TECHNICIAN", "[12] LEE MECHANIC" }, techs.OrderBy(t => t));
+                    Click(form, "btnSave");
+                }
+            }
+            finally
+            {
+                GWMConfigManager.Settings.BACCode = dealerBac;
+                GWMConfigManager.SaveToFile();
+            }
+
+            Assert.Equal(3, Rows("SELECT * FROM AdvisorTechInfo WHERE BAC = @p0", bac).Rows.Count);
+            Assert.Equal("R T1200002", string.Join(" ", Rows("SELECT Status, TechGMIN FROM RepairOrderJob WHERE RONum = @p0 AND BAC = @p1", ro, bac).Rows[0].ItemArray));
+        }
+
+        [Fact]
         public void JobCardUsedTwiceIsPickedFromTheList()
         {
             string bac = NewBac();

@@ -80,6 +80,7 @@ namespace TALRARA.Claim
             DMSAccess remoteDMSAccess = (DMSAccess)ad.CreateInstanceAndUnwrap(System.Reflection.Assembly.GetExecutingAssembly().FullName
                                                                         , typeof(DMSAccess).FullName);
             remoteDMSAccess.LoadNewROsFromDMS();
+            remoteDMSAccess.Fill_AdvisorTechInfo();
 
             AppDomain.Unload(ad);
 

@@ -59,6 +59,8 @@ namespace TALRARA.Claim
                 item["Service_Code"] = code;
                 item["Description"] = cmbNetItem.Text;
                 item["Total_Cost"] = sale.ToString("0.00", CultureInfo.InvariantCulture);
+                item["Towing_Distance"] = 0;
+                item["Rental_Days"] = 0;
                 CacheManager.SubletNetItems.Rows.Add(item);
             }
 
