@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 bash stubs/avb32/build.sh
+bash stubs/printer/build.sh
 dotnet build GWM.sln -c Release
 . stubs/standins.sh
 trap stop_standins EXIT

@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 bash stubs/avb32/build.sh
+bash stubs/printer/build.sh
 dotnet build GWM.sln -c Release
 . stubs/standins.sh
 . stubs/layout.sh

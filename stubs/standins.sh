@@ -17,7 +17,10 @@ start_printer() {
     pgrep -x cupsd > /dev/null || cupsd
     for _ in $(seq 1 50); do lpstat -r 2> /dev/null | grep -q "is running" && break; sleep 0.2; done
     lpstat -p PDF > /dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2> /dev/null
+    lpadmin -p PDF -o PageSize=Letter
     lpadmin -d PDF
+    # Printed text would land 100/72 too far right and down (see stubs/printer/gdipps_textfix.c).
+    export LD_PRELOAD="$PWD/stubs/printer/libgdipps_textfix.so${LD_PRELOAD:+ $LD_PRELOAD}"
 }
 
 start_standins() {

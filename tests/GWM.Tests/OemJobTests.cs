@@ -140,7 +140,8 @@ namespace GWM.Tests
 
             List<string> dialogs = SendClaims(ros);
 
-            Assert.Equal(new[] { "PrintPreviewDialog" }, dialogs.Select(d => d.Split(':')[0]));
+            // The receipt goes to the printer through the print dialog (Mono's PrintDialog form).
+            Assert.Equal(new[] { "DialogForm" }, dialogs.Select(d => d.Split(':')[0]));
             string claims = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_DIR"), "oem", "claims.txt"));
             foreach (string ro in ros)
             {
@@ -229,7 +230,7 @@ namespace GWM.Tests
                 GWMConfigManager.Settings.BACCode = defaultBac;
             }
 
-            Assert.Equal(3, dialogs.Count(d => d.StartsWith("PrintPreviewDialog")));
+            Assert.Equal(3, dialogs.Count(d => d.StartsWith("DialogForm")));
             Assert.Equal(3, dialogs.Count);
             foreach (string ro in ros)
             {

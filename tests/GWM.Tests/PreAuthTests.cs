@@ -374,7 +374,7 @@ namespace GWM.Tests
                 dialogs = Answer(form.btnRequest.PerformClick, dialog => dialog.Close());
             }
 
-            Assert.Equal(new[] { "PrintPreviewDialog" }, dialogs);
+            Assert.Equal(new[] { "DialogForm" }, dialogs);
             ClsRPAStatus status = new ClsRPAStatus();
             Assert.True(status.LoadFile(XmlFileNames.AcknowledgePreAuthStatus));
             ClsRPAStatus.RepairOrder order = status.RepairData.Single();

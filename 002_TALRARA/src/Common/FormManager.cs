@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using GWM.Main;
@@ -57,6 +58,25 @@ namespace TALRARA.Common
             // MainForm has to be set before this is called; there is no null check here.
             FormManager.CenterForm(appMainForm);
             appMainForm.Visible = true;
+        }
+
+        /// <summary>
+        /// Prints the document on the printer chosen in the print dialog, the way the repair-order
+        /// screen prints a claim. A null document or a cancelled dialog prints nothing.
+        /// </summary>
+        internal static void PrintDocument(PrintDocument document, IWin32Window parentForm)
+        {
+            if (document == null)
+                return;
+
+            using (PrintDialog printDialog = new PrintDialog())
+            {
+                if (printDialog.ShowDialog(parentForm) == DialogResult.OK)
+                {
+                    document.PrinterSettings.PrinterName = printDialog.PrinterSettings.PrinterName;
+                    document.Print();
+                }
+            }
         }
 
         /// <summary>

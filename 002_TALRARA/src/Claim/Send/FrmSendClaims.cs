@@ -127,13 +127,9 @@ namespace TALRARA.Claim.Send
             {
                 PrintSubmitted print = new PrintSubmitted();
                 print.Rolist = sent;
-                PrintDocument document = print.PrintOrPreview(CacheManager.PrintPreview.Preview);
+                PrintDocument document = print.PrintOrPreview(CacheManager.PrintPreview.Print);
                 document.PrintPage += new PrintPageEventHandler(print.PrtDocPrintPage);
-                using (PrintPreviewDialog preview = new PrintPreviewDialog())
-                {
-                    preview.Document = document;
-                    preview.ShowDialog(this);
-                }
+                FormManager.PrintDocument(document, this);
                 foreach (DataRow row in sent.Rows)
                 {
                     SetSubmitted(row);

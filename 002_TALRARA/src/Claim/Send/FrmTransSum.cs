@@ -28,16 +28,12 @@ namespace TALRARA.Claim.Send
 
         #region Methods
 
-        private void Preview(PrintDocument document, PrintPageEventHandler printPage)
+        private void Print(PrintDocument document, PrintPageEventHandler printPage)
         {
             if (document == null)
                 return;
             document.PrintPage += printPage;
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
-            {
-                preview.Document = document;
-                preview.ShowDialog(this);
-            }
+            FormManager.PrintDocument(document, this);
         }
 
         /// <summary>
@@ -56,7 +52,7 @@ namespace TALRARA.Claim.Send
                         print.ProcessedDate = disposition.ProcessDate;
                         print.CreateColomns();
                         print.TransList.Rows.Add(ro.JobCardNum, ro.ROOpenedDate, ro.Vin, ro.Odometer);
-                        Preview(print.PrintOrPreview(CacheManager.PrintPreview.Preview), print.PrtDocPrintPage);
+                        Print(print.PrintOrPreview(CacheManager.PrintPreview.Print), print.PrtDocPrintPage);
                     }
                 }
             }
@@ -104,7 +100,7 @@ namespace TALRARA.Claim.Send
             print.BAC = GWMConfigManager.Settings.BACCode;
             print.ProcessedDate1 = dtpFrom.Value.ToShortDateString();
             print.ProcessedDate2 = dtpTo.Value.ToShortDateString();
-            Preview(print.PrintOrPreview(CacheManager.PrintPreview.Preview), print.PrtDoc_PrintPage);
+            Print(print.PrintOrPreview(CacheManager.PrintPreview.Print), print.PrtDoc_PrintPage);
         }
 
         #endregion

@@ -55,17 +55,13 @@ namespace TALRARA.PreAuth.Status
             {
                 printPAStatus print = new printPAStatus();
                 print.summary = status;
-                PrintDocument document = print.PrintOrPreview(CacheManager.PrintPreview.Preview);
+                PrintDocument document = print.PrintOrPreview(CacheManager.PrintPreview.Print);
                 if (document == null)
                 {
                     return;
                 }
                 document.PrintPage += new PrintPageEventHandler(print.PrtDoc_PrintPage);
-                using (PrintPreviewDialog preview = new PrintPreviewDialog())
-                {
-                    preview.Document = document;
-                    preview.ShowDialog(this);
-                }
+                FormManager.PrintDocument(document, this);
             }
         }
 
