@@ -480,8 +480,8 @@ namespace Veltario.TALRARA
             }
             else if (newCodes.ClaimAttachments != null)
             {
-                // Only the parent rules table is cleared here. The element and value tables are
-                // not emptied by this branch.
+                // Only the parent rules table is cleared here. The schema's cascading foreign keys
+                // empty the element and value tables with it.
                 ClearTable("DELETE FROM ClaimAttachRules", connString);
 
                 // The loop index is passed in, and the rule id is derived from it. For example,
@@ -492,8 +492,8 @@ namespace Veltario.TALRARA
             }
             else if (newCodes.PRAAttachments != null)
             {
-                // Only the parent rules table is cleared here. The element and value tables are
-                // not emptied by this branch.
+                // Only the parent rules table is cleared here. The schema's cascading foreign keys
+                // empty the element and value tables with it.
                 ClearTable("DELETE FROM PRAAttachRules", connString);
 
                 // Same numbering as claim rules: entry i becomes RuleId i + 1.

@@ -21,11 +21,11 @@ namespace OemService
         private const string ReceiptDetail = "<s:Detail><s:DocumentId>{0}</s:DocumentId><s:VIN>{1}</s:VIN><s:JobNumber>{2}</s:JobNumber><s:ClaimType>{3}</s:ClaimType><s:ReturnedAmount>{4}</s:ReturnedAmount></s:Detail>";
         private const string SummaryHeader = "<s:SecondaryDealerNumber>{0}</s:SecondaryDealerNumber><s:DispositionCount>{1}</s:DispositionCount>{2}";
         private const string SummaryOrder = "<s:Disposition><s:ProcessDate>{0}</s:ProcessDate><s:RepairOrder><s:DocumentId>{1}</s:DocumentId><s:VIN>{2}</s:VIN><s:RepairOrderOpenedDate>{3}</s:RepairOrderOpenedDate>{4}</s:RepairOrder></s:Disposition>";
-        private const string SummaryClaim = "<s:WarrantyClaim><s:ClaimType>{0}</s:ClaimType><s:OEMClaimNumber>{1}</s:OEMClaimNumber><s:AdjustedInd>0</s:AdjustedInd><s:ToBePaidAmount currency=\"{2}\">{3}</s:ToBePaidAmount>"
-            + "<s:Job><s:JobNumber>{4}</s:JobNumber><s:OperationId>{5}</s:OperationId><s:AdjustedInd>0</s:AdjustedInd><s:ApprovedAmount currency=\"{2}\">{3}</s:ApprovedAmount><s:LaborAmount currency=\"{2}\">0.00</s:LaborAmount>"
-            + "<s:PartsAmount currency=\"{2}\">{6}</s:PartsAmount><s:OtherAmount currency=\"{2}\">{7}</s:OtherAmount><s:PartHandlingAmount currency=\"{2}\">0.00</s:PartHandlingAmount>"
-            + "<s:DispositionReason><s:DispositionStatus>Accepted and Paid</s:DispositionStatus><s:DispositionReasonCode>00</s:DispositionReasonCode><s:DispositionReasonCodeDesc>Claim accepted</s:DispositionReasonCodeDesc></s:DispositionReason></s:Job>"
-            + "<s:AuthorizationNumber>{8}</s:AuthorizationNumber><gwm:ClaimSourceCode>GWM</gwm:ClaimSourceCode><gwm:OEMClaimVersionNumber>1</gwm:OEMClaimVersionNumber></s:WarrantyClaim>";
+        private const string SummaryClaim = "<s:WarrantyClaim><s:ClaimType>{0}</s:ClaimType><s:OEMClaimNumber>{1}</s:OEMClaimNumber><s:AdjustedInd>0</s:AdjustedInd><s:ToBePaidAmount currency=\"{2}\">{3}</s:ToBePaidAmount>{4}"
+            + "<s:AuthorizationNumber>{5}</s:AuthorizationNumber><gwm:ClaimSourceCode>GWM</gwm:ClaimSourceCode><gwm:OEMClaimVersionNumber>1</gwm:OEMClaimVersionNumber></s:WarrantyClaim>";
+        private const string SummaryJob = "<s:Job><s:JobNumber>{0}</s:JobNumber><s:OperationId>{1}</s:OperationId><s:AdjustedInd>0</s:AdjustedInd><s:ApprovedAmount currency=\"{2}\">{3}</s:ApprovedAmount><s:LaborAmount currency=\"{2}\">{4}</s:LaborAmount>"
+            + "<s:PartsAmount currency=\"{2}\">{5}</s:PartsAmount><s:OtherAmount currency=\"{2}\">{6}</s:OtherAmount><s:PartHandlingAmount currency=\"{2}\">0.00</s:PartHandlingAmount>"
+            + "<s:DispositionReason><s:DispositionStatus>Accepted and Paid</s:DispositionStatus><s:DispositionReasonCode>00</s:DispositionReasonCode><s:DispositionReasonCodeDesc>Claim accepted</s:DispositionReasonCodeDesc></s:DispositionReason></s:Job>";
         private const string AttachmentHeader = "<s:SecondaryDealerNumber>{0}</s:SecondaryDealerNumber><s:Disposition><s:RepairOrder><s:WarrantyClaim><s:OEMClaimNumber>{1}</s:OEMClaimNumber><s:AuthorizationNumber>{2}</s:AuthorizationNumber><gwm:Attachment><gwm:AttachmentId>{3}</gwm:AttachmentId><gwm:Filename>{4}</gwm:Filename></gwm:Attachment></s:WarrantyClaim></s:RepairOrder></s:Disposition>";
 
         /// <summary>Unwraps the proxy request, checks the user, answers by message type.</summary>
@@ -95,7 +95,10 @@ namespace OemService
             return Document("ShowServiceProcessingAdvisory", string.Format(Advisory, header));
         }
 
-        /// <summary>Gives each repair order a claim number, remembers each job, and acknowledges each job.</summary>
+        /// <summary>
+        /// Gives each repair order a claim number, remembers each job with its labour priced at the
+        /// dealer's rate, and acknowledges each job.
+        /// </summary>
         private static string Claim(XmlDocument star, string bac)
         {
             var details = new StringBuilder();
@@ -103,14 +106,16 @@ namespace OemService
             {
                 string claim = Program.Next(), id = Val(order, "Header/DocumentId"), vin = Val(order, "Header/Vehicle/VIN"), opened = Val(order, "Header/RepairOrderOpenedDate");
                 string dealer = Val(order, "Header/Dealer/PartyId"), currency = order.SelectSingleNode(".//@currency")?.Value ?? "USD";
+                if (dealer == "") dealer = bac;
                 foreach (XmlNode job in Nodes(order, "Job"))
                 {
                     decimal parts = Nodes(job, "ServiceParts").Cast<XmlNode>().Sum(p => Num(Text(p, "Price/UnitCost")) * Num(Text(p, "ItemQuantity")));
                     decimal other = Nodes(job, ".//TotalAmount").Cast<XmlNode>().Sum(a => Num(a.InnerText));
+                    decimal labor = Nodes(job, "ServiceLabor").Cast<XmlNode>().Sum(l => Num(Text(l, "LaborAllowanceHours"))) * Rate(dealer);
                     string number = Val(job, "JobNumber"), type = Val(job, "WarrantyClaim/ClaimType");
-                    Program.Append("claims.txt", DateTime.Today.ToString("yyyy-MM-dd"), dealer == "" ? bac : dealer, claim, id, vin, opened, number, type,
-                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency));
-                    details.AppendFormat(ReceiptDetail, id, vin, number, type, Money(parts + other));
+                    Program.Append("claims.txt", DateTime.Today.ToString("yyyy-MM-dd"), dealer, claim, id, vin, opened, number, type,
+                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency), Money(labor));
+                    details.AppendFormat(ReceiptDetail, id, vin, number, type, Money(parts + other + labor));
                 }
             }
             return Document("ConfirmServiceAdvisoryReceipt", "<s:ServiceAdvisoryReceiptAcknowledgment>" + details + "</s:ServiceAdvisoryReceiptAcknowledgment>");
@@ -118,7 +123,8 @@ namespace OemService
 
         /// <summary>
         /// The claims received for the dealer in the week ending on the payment cycle end date (all of
-        /// them without a date), each accepted and paid with the amounts it claimed.
+        /// them without a date), each accepted and paid with the amounts it claimed: one WarrantyClaim a
+        /// claim, holding its jobs, paid their sum.
         /// </summary>
         private static string Summary(XmlDocument star)
         {
@@ -132,12 +138,26 @@ namespace OemService
             int count = 0;
             foreach (var claim in claims.GroupBy(r => r[2]))
             {
-                string jobs = string.Concat(claim.Select(r => string.Format(SummaryClaim, r[7], r[2], r[12], Money(Num(r[9]) + Num(r[10])), r[6], r[8], r[9], r[10], r[11])));
+                string jobs = string.Concat(claim.Select(r => string.Format(SummaryJob, r[6], r[8], r[12], Money(Approved(r)), r[13], r[9], r[10])));
                 string[] order = claim.First();
-                dispositions.AppendFormat(SummaryOrder, order[0], order[3], order[4], order[5], jobs);
+                string warrantyClaim = string.Format(SummaryClaim, order[7], order[2], order[12], Money(claim.Sum(Approved)), jobs, order[11]);
+                dispositions.AppendFormat(SummaryOrder, order[0], order[3], order[4], order[5], warrantyClaim);
                 count++;
             }
             return Document("ShowServiceProcessingAdvisory", string.Format(Advisory, string.Format(SummaryHeader, dealer, count, dispositions)));
+        }
+
+        /// <summary>A remembered job's approved amount: labour, parts and other amounts.</summary>
+        private static decimal Approved(string[] job)
+        {
+            return Num(job[13]) + Num(job[9]) + Num(job[10]);
+        }
+
+        /// <summary>The dealer's labour rate an hour from laborrates.txt (BAC:rate), else the rate of *.</summary>
+        private static decimal Rate(string dealer)
+        {
+            var rates = File.ReadLines(Program.Find("laborrates.txt")).Where(l => !l.StartsWith("#")).Select(l => l.Split(':')).ToList();
+            return Num((rates.FirstOrDefault(r => r[0] == dealer) ?? rates.First(r => r[0] == "*"))[1]);
         }
 
         /// <summary>The data file StandardCodes.xml as it stands.</summary>

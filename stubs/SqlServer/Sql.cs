@@ -99,7 +99,7 @@ namespace SqlServerStandIn
             c.CreateCollation("DT", Conv.CompareDates);
             c.CreateFunction("getdate", () => Conv.Canon(DateTime.Now), false);
             using var cmd = c.CreateCommand();
-            cmd.CommandText = "PRAGMA busy_timeout = 10000";
+            cmd.CommandText = "PRAGMA busy_timeout = 10000; PRAGMA foreign_keys = ON";
             cmd.ExecuteNonQuery();
             cmd.CommandText = "PRAGMA journal_mode";
             if ((string)cmd.ExecuteScalar() != "wal") { cmd.CommandText = "PRAGMA journal_mode = WAL"; cmd.ExecuteNonQuery(); }
@@ -515,7 +515,8 @@ namespace SqlServerStandIn
                 int j = it[0].Is("CONSTRAINT") ? 2 : 0;
                 if (it[j].Is("PRIMARY")) { pk.AddRange(KeyCols(it, j)); continue; }
                 if (it[j].Is("UNIQUE")) { extra.Add("UNIQUE (" + string.Join(", ", KeyCols(it, j).Select(c => "[" + c + "]")) + ")"); continue; }
-                if (it[j].Is("FOREIGN") || it[j].Is("CHECK")) continue;
+                if (it[j].Is("FOREIGN")) { extra.Add(string.Join(" ", it.Skip(j))); continue; }
+                if (it[j].Is("CHECK")) continue;
                 string col = it[0].T;
                 j = 1;
                 var (b, p, sc) = Conv.Type(TypeAt(it, ref j));

@@ -146,7 +146,7 @@ namespace GWM.Tests
         {
             Tab(form, 1);
             Select(Get<ComboBox>(form, "cmbCCC_CustCompCategory"), "10");
-            Select(Get<ComboBox>(form, "cmbCCC_CauseCode"), "62");
+            Select(Get<ComboBox>(form, "cmbCCC_CauseCode"), "F062");
             Get<RichTextBox>(form, "txtCCC_CompDescription").Text = "Engine noise when cold.";
             Get<RichTextBox>(form, "txtCCC_CauseDescription").Text = "Water pump bearing worn.";
             Get<RichTextBox>(form, "txtCCC_CorrectionDescription").Text = "Replaced the water pump.";
@@ -173,7 +173,7 @@ namespace GWM.Tests
             }
 
             DataRow job = ro.GetJobDataRow(1);
-            Assert.Equal("ZREG C01  J6342 G07", job["Transaction_Type"] + " " + job["Complaint_Code"] + " " + job["Labor_Op"] + " " + job["TechGMIN"]);
+            Assert.Equal("ZREG C101 J6342 G07", job["Transaction_Type"] + " " + job["Complaint_Code"] + " " + job["Labor_Op"] + " " + job["TechGMIN"]);
             Assert.Equal("GMPreAuth PA123", job["Comment_Type"] + " " + job["PreAuthNumber"]);
             Assert.Equal(1.5m, ro.GetJobLaborDataRowByType(1, "BASE")["Time"]);
             Assert.Equal(180m, Convert.ToDecimal(job["LineTotal"]));

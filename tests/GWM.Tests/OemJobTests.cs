@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -51,7 +52,8 @@ namespace GWM.Tests
         }
 
         /// <summary>
-        /// A ready repair order of the BAC, with one ready warranty job per line number given.
+        /// A ready repair order of the BAC, with one ready warranty job per line number given, each
+        /// with two parts at 40.00 and 1.5 hours of labour.
         /// </summary>
         private static string ReadyRo(string bac, params int[] jobs)
         {
@@ -62,6 +64,7 @@ namespace GWM.Tests
             {
                 Scalar("INSERT INTO RepairOrderJob (RONum, ROOpenDate, BAC, JobNum, TransactionType, Status, LineTotal, LaborOp, CompletionDate) VALUES (@p0, @p1, @p2, @p3, 'ZREG', 'R', 80.00, 'N2010', @p1)", ro, opened, bac, job);
                 Scalar("INSERT INTO ServiceParts (RONum, ROOpenDate, BAC, JobNum, ItemID, ItemQty, PartsPrice) VALUES (@p0, @p1, @p2, @p3, '12345678', 2, 40.00)", ro, opened, bac, job);
+                Scalar("INSERT INTO ServiceLabor (RONum, ROOpenDate, BAC, JobNum, LaborId, LaborOperationIDType, LaborOperationID, LaborAllowanceHours) VALUES (@p0, @p1, @p2, @p3, 1, 'BASE', 'N2010', 1.5)", ro, opened, bac, job);
                 Scalar("INSERT INTO WarrantyClaim (RONum, ROOpenDate, BAC, JobNum, ClaimNumber, ClaimType, Cust_Part) VALUES (@p0, @p1, @p2, @p3, '', 'ZREG', 0)", ro, opened, bac, job);
             }
             return ro;
@@ -204,12 +207,20 @@ namespace GWM.Tests
             Assert.Equal(logged + 1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Exceptions WHERE ErrorType = 'WebException'")));
         }
 
+        /// <summary>
+        /// A file the OEM service stand-in reads, as shipped in its folder.
+        /// </summary>
+        private static string Stub(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(OemJobTests).Assembly.Location), "../../../../../stubs/OemService", name);
+        }
+
         [Fact]
         public void TransactionSummaryStoresTheDispositionsOfTheSentClaims()
         {
             TestDb.Ensure();
             string bac = Bac();
-            string[] ros = { ReadyRo(bac, 1), ReadyRo(bac, 1) };
+            string[] ros = { ReadyRo(bac, 1, 2), ReadyRo(bac, 1) };
             SendClaims(ros);
             string defaultBac = GWMConfigManager.Settings.BACCode;
             List<string> dialogs;
@@ -238,8 +249,12 @@ namespace GWM.Tests
                 Assert.Equal("P", Scalar("SELECT Status FROM RepairOrderJob WHERE RONum = @p0", ro));
                 string claim = (string)Scalar("SELECT ClaimNumber FROM WarrantyClaim WHERE RONum = @p0", ro);
                 Assert.NotEqual("", claim);
-                Assert.Equal(claim, Field(Assert.Single(Receivables(ro)), "CLMNO"));
+                Assert.All(Receivables(ro), r => Assert.Equal(claim, Field(r, "CLMNO")));
             }
+            // The two-job claim is paid the sum of its jobs, each with its labour at the dealer's rate.
+            decimal rate = decimal.Parse(File.ReadLines(Stub("laborrates.txt")).Single(l => l.StartsWith("*:")).Substring(2), CultureInfo.InvariantCulture);
+            Assert.Equal(2 * 1.5m * rate, Scalar("SELECT ToBePaidAmt FROM TransactionSummary WHERE RONum = @p0", ros[0]));
+            Assert.Equal(2, Receivables(ros[0]).Length);
         }
 
         [Fact]
@@ -310,6 +325,39 @@ namespace GWM.Tests
             Assert.All(dialogs, d => Assert.Contains("The standard codes were updated.", d));
             Assert.Null(Scalar("SELECT Description FROM TransactionCodes WHERE TransactionCode = @p0", stale));
             Assert.Equal("Garantie régulière", Scalar("SELECT Description FROM TransactionCodes WHERE TransactionCode = 'ZREG' AND LanguageCode = 'fr-CA'"));
+        }
+
+        [Fact]
+        public void ChangedAttachRulesReplaceTheOldOnesOnTheNextUpdate()
+        {
+            TestDb.Ensure();
+            string changed = Path.Combine(Environment.GetEnvironmentVariable("STANDIN_DIR"), "oem", "StandardCodes.xml");
+            Func<IEnumerable<object>> netItems = () => MSSQLDbHelper.ExecuteDataTable("SELECT FieldValue FROM ClaimAttachRules_DataElement_Value WHERE RuleId = 2 AND FieldName = 'Net Item' ORDER BY FieldValue", null).Rows.Cast<DataRow>().Select(r => r[0]);
+            Action update = () =>
+            {
+                using (FrmStandardCodes form = new FrmStandardCodes())
+                {
+                    form.Show();
+                    form.txtUserName.Text = "testuser";
+                    form.txtPassword.Text = "testpass";
+                    Assert.Contains("The standard codes were updated.", Assert.Single(Answer(form.btnUpdate.PerformClick)));
+                }
+            };
+            try
+            {
+                update();
+                Assert.Equal(new[] { "NIC", "NIT" }, netItems());
+
+                // The OEM service hands out the data file of its data folder first.
+                File.WriteAllText(changed, File.ReadAllText(Stub("StandardCodes.xml")).Replace("<Values>NIC</Values><Values>NIT</Values>", "<Values>NIF</Values>"));
+                update();
+                Assert.Equal(new[] { "NIF" }, netItems());
+            }
+            finally
+            {
+                File.Delete(changed);
+                update();
+            }
         }
 
         [Fact]

@@ -150,7 +150,7 @@ namespace GWM.Tests
             Get<UltraMaskedEdit>(form, "txtBaseTime").Value = 1.5m;
             Select(Get<ComboBox>(form, "cmbLaborRate"), "STD");
             Select(Get<ComboBox>(form, "cmbCCC_CustCompCategory"), "10");
-            Select(Get<ComboBox>(form, "cmbCCC_CauseCode"), "62");
+            Select(Get<ComboBox>(form, "cmbCCC_CauseCode"), "F062");
             Get<RichTextBox>(form, "txtCCC_CompDescription").Text = "Engine noise when cold.";
             Get<RichTextBox>(form, "txtCCC_CauseDescription").Text = "Water pump bearing worn.";
             Get<RichTextBox>(form, "txtCCC_CorrectionDescription").Text = "Replace the water pump.";
@@ -206,11 +206,11 @@ namespace GWM.Tests
             {
                 Assert.StartsWith("ZREG", Get<ComboBox>(form, "cmbTransactionType").Text);
                 Assert.Contains("STD  - Standard Warranty Rate", Get<ComboBox>(form, "cmbLaborRate").Items.Cast<string>());
-                Assert.Contains("62 - Leaking", Get<ComboBox>(form, "cmbCCC_CauseCode").Items.Cast<string>());
+                Assert.Contains("F062 - Leaking", Get<ComboBox>(form, "cmbCCC_CauseCode").Items.Cast<string>());
                 Assert.Contains("10 - ", Get<ComboBox>(form, "cmbCCC_CustCompCategory").Items[0].ToString());
                 Assert.Equal("1000", Get<ComboBox>(form, "cmbBusinessUnit").Items.Cast<Infragistics.Win.ValueListItem>().Single().DataValue);
-
-                Get<UltraComboEditor>(form, "cmbBusinessUnit").Value = "1000";
+                // A US dealer's screen opens on the US business unit.
+                Assert.Equal("1000", Get<UltraComboEditor>(form, "cmbBusinessUnit").Value);
 
                 Assert.Equal(new[] { "Car Rental", "Freight and Postage", "Towing" },
                     Get<ComboBox>(form, "cmbNI_NetItemType").Items.Cast<object>().Select(i => i.ToString()).OrderBy(t => t));
@@ -249,8 +249,8 @@ namespace GWM.Tests
                 Assert.Equal(jobCard, Get<TextBox>(form, "txtJobCard").Text);
                 Assert.True(Get<TextBox>(form, "txtJobCard").ReadOnly);
                 Assert.Equal("Pat Owner (555)123-4567 1200 J6342 1.5", string.Join(" ", new[] { "txtContactName", "txtPhone", "txtOdometer", "txtLaborCode", "txtBaseTime" }.Select(n => Get<Control>(form, n).Text.Trim())));
-                Assert.StartsWith("C01", Get<ComboBox>(form, "cmbCCC_CustCompCode").Text);
-                Assert.StartsWith("62", Get<ComboBox>(form, "cmbCCC_CauseCode").Text);
+                Assert.StartsWith("C101", Get<ComboBox>(form, "cmbCCC_CustCompCode").Text);
+                Assert.StartsWith("F062", Get<ComboBox>(form, "cmbCCC_CauseCode").Text);
                 Assert.Equal(new[] { "12345678", "87654321" }, Get<ListBox>(form, "lbP_Parts").Items.Cast<object>().Select(p => p.ToString()).OrderBy(p => p));
                 Assert.Equal("Car Rental".PadRight(60) + "150.00".PadLeft(20), Get<ListBox>(form, "lboNetItems").Items.Cast<string>().Single());
                 Assert.EndsWith(" 426.50", Get<Control>(form, "txtTotal").Text);

@@ -326,7 +326,7 @@ namespace GWM.Tests
                     ComboBox category = Get<ComboBox>(job, "cmbCCC_CustCompCategory");
                     category.SelectedIndex = category.FindString("10");
                     ComboBox cause = Get<ComboBox>(job, "cmbCCC_CauseCode");
-                    cause.SelectedIndex = cause.FindString("62");
+                    cause.SelectedIndex = cause.FindString("F062");
                     Get<RichTextBox>(job, "txtCCC_CompDescription").Text = "Engine noise when cold.";
                     Get<RichTextBox>(job, "txtCCC_CauseDescription").Text = "Water pump bearing worn.";
                     Get<RichTextBox>(job, "txtCCC_CorrectionDescription").Text = "Replaced the water pump.";
