@@ -62,13 +62,10 @@ namespace TALRARA.Common
 
         /// <summary>
         /// Prints the document on the printer chosen in the print dialog, the way the repair-order
-        /// screen prints a claim. A null document or a cancelled dialog prints nothing.
+        /// screen prints a claim. A cancelled dialog prints nothing.
         /// </summary>
         internal static void PrintDocument(PrintDocument document, IWin32Window parentForm)
         {
-            if (document == null)
-                return;
-
             using (PrintDialog printDialog = new PrintDialog())
             {
                 if (printDialog.ShowDialog(parentForm) == DialogResult.OK)
