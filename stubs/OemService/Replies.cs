@@ -20,7 +20,7 @@ namespace OemService
         private const string StatusOrder = "<s:Disposition><s:RepairOrder><s:DocumentId>{0}</s:DocumentId><s:VIN>{1}</s:VIN><s:RepairOrderOpenedDate>{2}</s:RepairOrderOpenedDate><s:WarrantyClaim><s:Job><s:DispositionReason><s:DispositionStatus>{3}</s:DispositionStatus><s:DispositionReasonCodeDesc>{4}</s:DispositionReasonCodeDesc></s:DispositionReason></s:Job><s:AuthorizationNumber>{5}</s:AuthorizationNumber></s:WarrantyClaim></s:RepairOrder></s:Disposition>";
         private const string ReceiptDetail = "<s:Detail><s:DocumentId>{0}</s:DocumentId><s:VIN>{1}</s:VIN><s:JobNumber>{2}</s:JobNumber><s:ClaimType>{3}</s:ClaimType><s:ReturnedAmount>{4}</s:ReturnedAmount></s:Detail>";
         private const string SummaryHeader = "<s:SecondaryDealerNumber>{0}</s:SecondaryDealerNumber><s:DispositionCount>{1}</s:DispositionCount>{2}";
-        private const string SummaryOrder = "<s:Disposition><s:ProcessDate>{0}</s:ProcessDate><s:RepairOrder><s:DocumentId>{1}</s:DocumentId><s:VIN>{2}</s:VIN><s:RepairOrderOpenedDate>{3}</s:RepairOrderOpenedDate>{4}</s:RepairOrder></s:Disposition>";
+        private const string SummaryOrder = "<s:Disposition><s:ProcessDate>{0}</s:ProcessDate><s:RepairOrder><s:DocumentId>{1}</s:DocumentId><s:VIN>{2}</s:VIN><s:RepairOrderOpenedDate>{3}</s:RepairOrderOpenedDate><s:Odometer uom=\"{5}\">{6}</s:Odometer>{4}</s:RepairOrder></s:Disposition>";
         private const string SummaryClaim = "<s:WarrantyClaim><s:ClaimType>{0}</s:ClaimType><s:OEMClaimNumber>{1}</s:OEMClaimNumber><s:AdjustedInd>0</s:AdjustedInd><s:ToBePaidAmount currency=\"{2}\">{3}</s:ToBePaidAmount>{4}"
             + "<s:AuthorizationNumber>{5}</s:AuthorizationNumber><gwm:ClaimSourceCode>GWM</gwm:ClaimSourceCode><gwm:OEMClaimVersionNumber>1</gwm:OEMClaimVersionNumber></s:WarrantyClaim>";
         private const string SummaryJob = "<s:Job><s:JobNumber>{0}</s:JobNumber><s:OperationId>{1}</s:OperationId><s:AdjustedInd>0</s:AdjustedInd><s:ApprovedAmount currency=\"{2}\">{3}</s:ApprovedAmount><s:LaborAmount currency=\"{2}\">{4}</s:LaborAmount>"
@@ -97,7 +97,7 @@ namespace OemService
 
         /// <summary>
         /// Gives each repair order a claim number, remembers each job with its labour priced at the
-        /// dealer's rate, and acknowledges each job.
+        /// dealer's rate and the order's odometer, and acknowledges each job.
         /// </summary>
         private static string Claim(XmlDocument star, string bac)
         {
@@ -107,6 +107,7 @@ namespace OemService
                 string claim = Program.Next(), id = Val(order, "Header/DocumentId"), vin = Val(order, "Header/Vehicle/VIN"), opened = Val(order, "Header/RepairOrderOpenedDate");
                 string dealer = Val(order, "Header/Dealer/PartyId"), currency = order.SelectSingleNode(".//@currency")?.Value ?? "USD";
                 if (dealer == "") dealer = bac;
+                string uom = Esc((Nodes(order, "Header/MileageIn").Item(0) as XmlElement)?.GetAttribute("uom") ?? "");
                 foreach (XmlNode job in Nodes(order, "Job"))
                 {
                     decimal parts = Nodes(job, "ServiceParts").Cast<XmlNode>().Sum(p => Num(Text(p, "Price/UnitCost")) * Num(Text(p, "ItemQuantity")));
@@ -114,7 +115,7 @@ namespace OemService
                     decimal labor = Nodes(job, "ServiceLabor").Cast<XmlNode>().Sum(l => Num(Text(l, "LaborAllowanceHours"))) * Rate(dealer);
                     string number = Val(job, "JobNumber"), type = Val(job, "WarrantyClaim/ClaimType");
                     Program.Append("claims.txt", DateTime.Today.ToString("yyyy-MM-dd"), dealer, claim, id, vin, opened, number, type,
-                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency), Money(labor));
+                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency), Money(labor), Val(order, "Header/MileageIn"), uom);
                     details.AppendFormat(ReceiptDetail, id, vin, number, type, Money(parts + other + labor));
                 }
             }
@@ -124,7 +125,7 @@ namespace OemService
         /// <summary>
         /// The claims received for the dealer in the week ending on the payment cycle end date (all of
         /// them without a date), each accepted and paid with the amounts it claimed: one WarrantyClaim a
-        /// claim, holding its jobs, paid their sum.
+        /// claim, holding its jobs, paid their sum, beside the odometer its repair order was sent with.
         /// </summary>
         private static string Summary(XmlDocument star)
         {
@@ -141,7 +142,7 @@ namespace OemService
                 string jobs = string.Concat(claim.Select(r => string.Format(SummaryJob, r[6], r[8], r[12], Money(Approved(r)), r[13], r[9], r[10])));
                 string[] order = claim.First();
                 string warrantyClaim = string.Format(SummaryClaim, order[7], order[2], order[12], Money(claim.Sum(Approved)), jobs, order[11]);
-                dispositions.AppendFormat(SummaryOrder, order[0], order[3], order[4], order[5], warrantyClaim);
+                dispositions.AppendFormat(SummaryOrder, order[0], order[3], order[4], order[5], warrantyClaim, order[15], order[14]);
                 count++;
             }
             return Document("ShowServiceProcessingAdvisory", string.Format(Advisory, string.Format(SummaryHeader, dealer, count, dispositions)));

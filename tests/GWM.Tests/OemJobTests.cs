@@ -250,6 +250,8 @@ namespace GWM.Tests
                 string claim = (string)Scalar("SELECT ClaimNumber FROM WarrantyClaim WHERE RONum = @p0", ro);
                 Assert.NotEqual("", claim);
                 Assert.All(Receivables(ro), r => Assert.Equal(claim, Field(r, "CLMNO")));
+                Assert.Equal(1200, Convert.ToInt32(Scalar("SELECT Odometer FROM TransactionSummary WHERE RONum = @p0", ro)));
+                Assert.Equal("M", Scalar("SELECT OdometerUnits FROM TransactionSummary WHERE RONum = @p0", ro));
             }
             // The two-job claim is paid the sum of its jobs, each with its labour at the dealer's rate.
             decimal rate = decimal.Parse(File.ReadLines(Stub("laborrates.txt")).Single(l => l.StartsWith("*:")).Substring(2), CultureInfo.InvariantCulture);
