@@ -107,7 +107,7 @@ namespace OemService
                 string claim = Program.Next(), id = Val(order, "Header/DocumentId"), vin = Val(order, "Header/Vehicle/VIN"), opened = Val(order, "Header/RepairOrderOpenedDate");
                 string dealer = Val(order, "Header/Dealer/PartyId"), currency = order.SelectSingleNode(".//@currency")?.Value ?? "USD";
                 if (dealer == "") dealer = bac;
-                string uom = Esc((Nodes(order, "Header/MileageIn").Item(0) as XmlElement)?.GetAttribute("uom") ?? "");
+                string mileage = Val(order, "Header/MileageIn"), uom = Esc((Nodes(order, "Header/MileageIn").Item(0) as XmlElement)?.GetAttribute("uom") ?? "");
                 foreach (XmlNode job in Nodes(order, "Job"))
                 {
                     decimal parts = Nodes(job, "ServiceParts").Cast<XmlNode>().Sum(p => Num(Text(p, "Price/UnitCost")) * Num(Text(p, "ItemQuantity")));
@@ -115,7 +115,7 @@ namespace OemService
                     decimal labor = Nodes(job, "ServiceLabor").Cast<XmlNode>().Sum(l => Num(Text(l, "LaborAllowanceHours"))) * Rate(dealer);
                     string number = Val(job, "JobNumber"), type = Val(job, "WarrantyClaim/ClaimType");
                     Program.Append("claims.txt", DateTime.Today.ToString("yyyy-MM-dd"), dealer, claim, id, vin, opened, number, type,
-                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency), Money(labor), Val(order, "Header/MileageIn"), uom);
+                        Val(job, "ServiceLabor/LaborOperationId"), Money(parts), Money(other), Val(job, ".//AuthorizationNumberCode"), Esc(currency), Money(labor), mileage, uom);
                     details.AppendFormat(ReceiptDetail, id, vin, number, type, Money(parts + other + labor));
                 }
             }
