@@ -415,6 +415,7 @@ namespace QUATALOR
                                     }
                                     
                                     connection.Close();
+                                    break;
                                 }
                             }
                             fileCount++;

@@ -50,8 +50,9 @@ namespace GWM.Tests
             string zip = MakeZip("GWMDbUpdate.zip",
                 "2020-01-01.txt", "INSERT INTO SetupData (Section, Pass) VALUES ('Upd-2020-01-01', 'x')",
                 "2020-06-01.txt", "INSERT INTO SetupData (Section, Pass) VALUES ('Upd-2020-06-01', 'x')",
-                "2021-01-01.txt", "INSERT INTO NoSuchTable (Section) VALUES ('Upd-2021-01-01')");
-            WriteManifest(System.Diagnostics.FileVersionInfo.GetVersionInfo(GwmDir + "GWM.exe").FileVersion, "", "2021-01-01", zip);
+                "2021-01-01.txt", "INSERT INTO NoSuchTable (Section) VALUES ('Upd-2021-01-01')",
+                "2021-06-01.txt", "INSERT INTO SetupData (Section, Pass) VALUES ('Upd-2021-06-01', 'x')");
+            WriteManifest(System.Diagnostics.FileVersionInfo.GetVersionInfo(GwmDir + "GWM.exe").FileVersion, "", "2021-06-01", zip);
             string shown = null;
             Thread watcher = new Thread(() => shown = CloseMessageWhenShown());
             watcher.Start();
