@@ -327,17 +327,9 @@ namespace TALRARA.Claim
             ShowSubletWarning();
             FillNiList();
             
-            // If the job now has more rows than the RO data holds, they are imported directly.
-            // Otherwise the job's net items are removed first so none are duplicated.
-            if (_NetItemsTable.Rows.Count > _ROData.NETITEMS.Rows.Count)
-            {
-                _ROData.ImportNetItemsForJob(LINENUMBER, _NetItemsTable);
-            }
-            else
-            {
-                _ROData.RemoveNetItemsForJob(LINENUMBER);
-                _ROData.ImportNetItemsForJob(LINENUMBER, _NetItemsTable);
-            }
+            // The job's net items are removed first so none are duplicated.
+            _ROData.RemoveNetItemsForJob(LINENUMBER);
+            _ROData.ImportNetItemsForJob(LINENUMBER, _NetItemsTable);
         }
 
         /// <summary>
