@@ -218,13 +218,17 @@ namespace GWM.Tests
                     Get<UltraMaskedEdit>(form, "txtL_OtherTime").Value = other[1];
                     Click(form, "btnL_Save");
                 }
+                // An entry picked from the list is amended in place.
+                Get<ListBox>(form, "lbL_OtherTimeList").SelectedIndex = 0;
+                Get<UltraMaskedEdit>(form, "txtL_OtherTime").Value = "0.6";
+                Click(form, "btnL_Save");
                 Assert.Equal(2, Get<ListBox>(form, "lbL_OtherTimeList").Items.Count);
                 Tab(form, 5);
-                Assert.Equal("264.00", Get<TextBox>(form, "txtPR_Labor").Text);
+                Assert.Equal("288.00", Get<TextBox>(form, "txtPR_Labor").Text);
                 Click(form, "btnSave");
             }
 
-            Assert.Equal(new[] { "BASE 1.5", "Other 0.4", "Other 0.3" }, ro.GetLaborForJob(1).Rows.Cast<DataRow>().Select(r => r["Time_Type"] + " " + r["Time"]));
+            Assert.Equal(new[] { "BASE 1.5", "Other 0.6", "Other 0.3" }, ro.GetLaborForJob(1).Rows.Cast<DataRow>().Select(r => r["Time_Type"] + " " + r["Time"]));
         }
 
         [Fact]

@@ -288,7 +288,7 @@ namespace TALRARA.Claim
                     if (cmbG_TransactionType.SelectedItem.ToString().Substring(0, 4) == "ZPTC" || cmbG_TransactionType.SelectedItem.ToString().Substring(0, 4) == "ZPTI" || cmbG_TransactionType.SelectedItem.ToString().Substring(0, 4) == "ZREG")
                     {
                         panPR_Deductible.Visible = true;
-                        txtPR_DeductibleUnapplied.Text = string.Format("{0:C}", lDeductible);
+                        txtPR_DeductibleUnapplied.Text = string.Format("{0:C}", lDeductible - custPart);
                         return;
                     }
                 }
@@ -459,7 +459,7 @@ namespace TALRARA.Claim
                     sb.Append("'");
                     // Only the first four characters of the selected transaction type are
                     // compared, the same prefix used for the deductible warning.
-                    sb.Append(cmbG_TransactionType.SelectedItem.ToString().Substring(0, 4));
+                    sb.Append(cmbG_TransactionType.SelectedItem == null ? string.Empty : cmbG_TransactionType.SelectedItem.ToString().Substring(0, 4));
                     sb.Append("'");
                     DataRow[] transactionTypeRows = _AttachmentRules.Select(sb.ToString(), string.Empty);
                     return transactionTypeRows.Length > 0;
@@ -824,7 +824,7 @@ namespace TALRARA.Claim
 
         /// <summary>
         /// The comparison is exact and case-sensitive. It checks against the main labor code and
-        /// every code already in the Other Time list.
+        /// every code already in the Other Time list except the entry being amended.
         /// </summary>
         private bool CheckDuplicateLaborOp()
         {
@@ -837,7 +837,7 @@ namespace TALRARA.Claim
             //Check against Other Time List
             for (int x = 0; x < _OtherLaborTimeTable.Rows.Count; x++)
             {
-                if (txtL_OtherLaborOp.Text == _OtherLaborTimeTable.Rows[x]["Time_Code"].ToString())
+                if (x != _OtherTimeIndex && txtL_OtherLaborOp.Text == _OtherLaborTimeTable.Rows[x]["Time_Code"].ToString())
                 {
                     return true;
                 }
