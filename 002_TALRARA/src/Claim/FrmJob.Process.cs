@@ -612,15 +612,22 @@ namespace TALRARA.Claim
                                                    AND lt.LanguageCode = @LANGUAGE", param);
                 // With several dependency rows, the label and tag end up with the last row's
                 // values. The asterisk marks the field as required.
-                while(reader.Read())
+                try
                 {
-                    this.txtL_AdditionalLaborOpInfo.Visible = true;
-                    this.lblL_AdditionalLaborOpInfo.Visible = true;
+                    while(reader.Read())
+                    {
+                        this.txtL_AdditionalLaborOpInfo.Visible = true;
+                        this.lblL_AdditionalLaborOpInfo.Visible = true;
 
-                    this.lblL_AdditionalLaborOpInfo.Text = reader[0].ToString();
-                    this.lblL_AdditionalLaborOpInfo.Text = this.lblL_AdditionalLaborOpInfo.Text + "*";
+                        this.lblL_AdditionalLaborOpInfo.Text = reader[0].ToString();
+                        this.lblL_AdditionalLaborOpInfo.Text = this.lblL_AdditionalLaborOpInfo.Text + "*";
 
-                    this.txtL_AdditionalLaborOpInfo.Tag = reader[1].ToString();
+                        this.txtL_AdditionalLaborOpInfo.Tag = reader[1].ToString();
+                    }
+                }
+                finally
+                {
+                    reader.Close();
                 }
             }
             catch (Exception e)
@@ -646,12 +653,17 @@ namespace TALRARA.Claim
 
                 // Returns the first category found. An empty result or an error returns an empty
                 // string.
-                while (reader.Read())
+                try
                 {
-                    return reader[0].ToString();
+                    while (reader.Read())
+                    {
+                        return reader[0].ToString();
+                    }
                 }
-
-                reader.Close();
+                finally
+                {
+                    reader.Close();
+                }
             }
             catch (Exception exc)
             {
