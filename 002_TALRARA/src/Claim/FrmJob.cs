@@ -222,11 +222,24 @@ namespace TALRARA.Claim
 				(DMSAccess)
 				ap.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(DMSAccess).FullName);
 
-			string ltgPath = dms.LTGPath();
-			string percent = dms.UPH();
-			// Unload happens before the directory check, so the domain is released even when the
-			// price tape path is missing.
-			AppDomain.Unload(ap);
+			string ltgPath;
+			string percent;
+			try
+			{
+				ltgPath = dms.LTGPath();
+				percent = dms.UPH();
+			}
+			catch (Exception ex)
+			{
+				modComm.HandleException(ex, "GMLTG");
+				return;
+			}
+			finally
+			{
+				// Unload happens before the directory check, so the domain is released even when the
+				// price tape path is missing.
+				AppDomain.Unload(ap);
+			}
 
 			try
 			{
