@@ -504,11 +504,11 @@ namespace TALRARA.Claim
                 // not fit.
                 if (!e.HasMorePages && _Repairs.Rows[wadIndex].RowState != DataRowState.Deleted)
                 {
-                    // The space estimate is a fixed 12 rows per job plus one row per matching
-                    // labour time. For example, with lineHeight 13 and 2 labour times the job
-                    // needs 14 × 13 = 182, so it prints only if yPos + 182 is above the footer
-                    // line.
-                    int estHeight = 12 + NumLaborTimes(_Repairs.Rows[wadIndex]["Line_Number"].ToString());
+                    // The space estimate is a fixed 11 rows per job plus one row per matching
+                    // labour time and one per comment line. For example, with lineHeight 13, 2
+                    // labour times and one comment line the job needs 14 × 13 = 182, so it prints
+                    // only if yPos + 182 is above the footer line.
+                    int estHeight = 11 + NumLaborTimes(_Repairs.Rows[wadIndex]["Line_Number"].ToString()) + NumCommentLines(_Repairs.Rows[wadIndex]);
 
                     if (yPos + (estHeight) * lineHeight < _FooterYPos)
                     {
@@ -525,7 +525,7 @@ namespace TALRARA.Claim
             }
             // The totals block needs about 5 rows of room above the footer. Otherwise another page
             // is requested to hold it.
-            if (wadIndex > wadLastY && yPos + (5) * lineHeight < _FooterYPos)
+            if (!e.HasMorePages && wadIndex > wadLastY && yPos + (5) * lineHeight < _FooterYPos)
             {
                 PrintTotals(e, ref xPos, ref yPos);
             }
@@ -1091,6 +1091,26 @@ namespace TALRARA.Claim
             return ltCount;
         }
 
+        private int NumCommentLines(DataRow row)
+        {
+            StringBuilder tmpComments = new StringBuilder(row["Comments"].ToString().Trim());
+            tmpComments.Append(" ");
+            tmpComments.Append(row["PreAuthComments"].ToString().Trim());
+            tmpComments.Append(" ");
+            tmpComments.Append(row["GMAuthComments"].ToString().Trim());
+            tmpComments.Append(" ");
+            tmpComments.AppendLine(row["SelfAuthComments"].ToString().Trim());
+            string tmpStr = tmpComments.ToString();
+            int numLines = 0;
+            while (tmpStr.Length > 0)
+            {
+                string chunk = (tmpStr.Length > 80) ? tmpStr.Substring(0, 80) : tmpStr;
+                tmpStr = tmpStr.Substring(chunk.Length);
+                numLines += chunk.TrimEnd('\r', '\n').Split('\n').Length;
+            }
+            return numLines;
+        }
+
         /// <summary>
         /// Returns the en-US description for a time code. The result is empty when no row matches
         /// or when the query fails after the error is handled.
@@ -1236,10 +1256,14 @@ namespace TALRARA.Claim
                 }
             }
             // Only a positive remainder is stored. For example, a deductible of 100 with 40
-            // customer share gives 60, while 30 against 40 leaves _Deductible as it was.
+            // customer share gives 60, while 30 against 40 sets _Deductible to 0.
             if (DeductAmt - _CustomerParticipation > 0)
             {
                 _Deductible = DeductAmt - _CustomerParticipation;
+            }
+            else
+            {
+                _Deductible = 0;
             }
         }
     }
