@@ -233,15 +233,16 @@ namespace TALRARA.Claim.Send
             
             PrintROData(e, ref xPos, ref yPos);
 
-            // _MidIndex moves forward even when PrintJobData skips a row for lack of room, as long
-            // as no page break has been set yet.
+            // _MidIndex moves forward only when PrintJobData has not requested a new page, so a
+            // row skipped for lack of room is printed on the next page.
             for (int page = _MidIndex; page < _RoData.REPAIRORDERJOB.Rows.Count; page++)
             {
                 if (e.HasMorePages)
                     break;
 
                 PrintJobData(e, ref xPos, ref yPos);
-                _MidIndex = page + 1;
+                if (!e.HasMorePages)
+                    _MidIndex = page + 1;
             }
 
             // Move to the next RO only after all of its jobs are done. Otherwise a new page is
@@ -298,7 +299,7 @@ namespace TALRARA.Claim.Send
             decimal lineTotal;
 
             // Nothing is drawn once a page break is pending or when the line would reach the
-            // footer. The page break is set only when the line would go strictly past the footer.
+            // footer. The page break is set whenever the line would reach or pass the footer.
             if (!e.HasMorePages && yPos + _LineHeight < _FooterYPos)
             {
                 _PrintFont = new Font(_FONT, _DetailFONTSize, FontStyle.Regular);
@@ -330,7 +331,7 @@ namespace TALRARA.Claim.Send
                     _TotalSubmitted += lineTotal;
                 }
             }
-            else if (yPos + _LineHeight > _FooterYPos)
+            else if (yPos + _LineHeight >= _FooterYPos)
             {
                 e.HasMorePages = true;
             }
