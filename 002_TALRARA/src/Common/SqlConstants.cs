@@ -495,7 +495,7 @@ namespace TALRARA.Common
                 internal const string PreAuthParts = "EXECUTE Select_PreAuthParts @BAC_CODE = @BAC, @OPEN_DATE = @OPENDATE, @RO = @RONUM";
                 internal const string PreAuthLIST = "EXECUTE Select_PreAuthSavedList @BAC_CODE = @BAC";
                 internal const string PREAUTHNETITEMS = "EXECUTE Select_PreAuthNetItems @BAC_CODE = @BAC, @OPEN_DATE = @OPENDATE, @RO = @RONUM";
-                internal const string RenameRos = "DECLARE\t@RETURN_STATUS int; \r\n                                                    EXECUTE Fix_SetRepairOrdersToReprocess; \r\n                                                    SELECT 'ReturnStatus' = @RETURN_STATUS;";
+                internal const string RenameRos = "DECLARE\t@RETURN_STATUS int; \r\n                                                    EXECUTE @RETURN_STATUS = Fix_SetRepairOrdersToReprocess; \r\n                                                    SELECT 'ReturnStatus' = @RETURN_STATUS;";
                 internal const string SetupData = "EXECUTE Select_SetupData @SECTION_NAME = @SECTION";
             }
 
