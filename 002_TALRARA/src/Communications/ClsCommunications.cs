@@ -222,6 +222,7 @@ namespace TALRARA.Communications
                     tw.Write(newMessage);
                 }
                 byte[] test = File.ReadAllBytes("XML\\SentAttachment.xml");
+                File.Delete("XML\\SentAttachment.xml");
 
                 string message = tmp.CreateAttachmentProxyMessage(ACCT_Num,
                     GWMConfigManager.Settings.BACCode, _userName, _password,
@@ -232,6 +233,7 @@ namespace TALRARA.Communications
                 {
                     tw2.Write(message);
                 }
+                File.Delete("test.xml");
                 HttpWebRequest request;
                 //To determine the environment of the application, we look at a key value pair in the config file
                 //that is only set in the Prodution GWM.exe.config file.  If the configuration value is not there
