@@ -53,7 +53,7 @@ namespace TALRARA.CustomActionModifyAssertion
 	                if (xn.SelectNodes("detailmessage") != null && xn.InnerText.Trim() != string.Empty)
 	                {
 	                    index = xn.InnerText.Trim().IndexOf("{");
-	                    modComm.HandleBod(xn.InnerText.Trim().Substring(index), false);
+	                    if (index >= 0) modComm.HandleBod(xn.InnerText.Trim().Substring(index), false);
 	                }
 	            }
 	        }
