@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,12 +35,19 @@ namespace GWM.Tests
             timer.Start();
         }
 
-        private static T Dms<T>(Func<DMSAccess, T> call)
+        private static void DayFirstDates()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+        }
+
+        private static T Dms<T>(Func<DMSAccess, T> call, CrossAppDomainDelegate setUp = null)
         {
             AppDomain domain = AppDomain.CreateDomain("Read DMS Files");
             try
             {
                 domain.DoCallBack(SetUpDomain);
+                if (setUp != null)
+                    domain.DoCallBack(setUp);
                 return call((DMSAccess)domain.CreateInstanceAndUnwrap(typeof(DMSAccess).Assembly.FullName, typeof(DMSAccess).FullName));
             }
             finally
@@ -203,6 +211,12 @@ namespace GWM.Tests
                 + "|PDATE=" + (new DateTime(2026, 12, 10) - new DateTime(1977, 12, 31)).TotalSeconds
                 + "|BAC=112233|PAID=   123.45|ADJ=     5.00|LAB=    60.00|PAR=    40.00|SUB=    10.00|HAN=     3.00|TAX=     1.25|DED=    50.00|TYPE=ZREG|RET=Y|POST=N",
                 Assert.Single(written));
+
+            // A dealer whose regional dates put the day first gets the receivable as well.
+            string dayFirstRo = Numbers.Next(900000, 999999).ToString();
+            Dms(d => { d.WriteFactoryReceivable("2026-12-10", dayFirstRo, "2026-12-01", "112233", "1", "CL" + dayFirstRo, "01", "Accepted and Paid",
+                                                 0m, 0m, 0m, 10m, 10m, 0m, 0m, 0m, "ZREG", false); return 0; }, DayFirstDates);
+            Assert.Single(File.ReadAllLines(DataFile("AAWREC.DAT")), l => l.Contains("|RO=" + dayFirstRo + "|"));
         }
     }
 }

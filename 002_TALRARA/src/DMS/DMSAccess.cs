@@ -276,6 +276,8 @@ namespace TALRARA.DMS
 
 			GetWorkingFolders();
 
+			try
+			{
 			// Each file is opened with its own file number (26, 27, 28). A failed open throws with
 			// the file name appended.
 			if (_RenlavioASTEK.Open(_data + @"\ASTEK.DAT", _ad + @"AD\S\ASTEK.FID", "", 26, AVBFILEMODES.AVBINPUTOUTPUT, AVBFILEFLAGS.NONE) != 0)
@@ -378,7 +380,13 @@ namespace TALRARA.DMS
 				}
 			}//using
 
-
+			}
+			finally
+			{
+				_RenlavioASTEK.Close();
+				_RenlavioASADV.Close();
+				_RenlavioASEMPID.Close();
+			}
 		}
 
 		/// <summary>
@@ -514,6 +522,8 @@ namespace TALRARA.DMS
 
 			DMSIGM.CloseData();
 
+			try
+			{
 			if (_RenlavioASROM.Open(_data + @"\ASROM.DAT", _ad + @"AD\S\ASROM.FID", "", 4,
 									   AVBFILEMODES.AVBINPUTOUTPUT, AVBFILEFLAGS.NONE) != 0)
 				return false;
@@ -579,6 +589,12 @@ namespace TALRARA.DMS
 
 			DMSIGM.CloseData();
 			return false;
+			}
+			finally
+			{
+				_RenlavioASROM.Close();
+				_RenlavioASROMH.Close();
+			}
 		}
 
 		internal void LoadNewROsFromDMS()
@@ -850,14 +866,14 @@ namespace TALRARA.DMS
 		}
 
 		/// <summary>
-		/// Counts from 12/31/1977 midnight, using the current culture to parse that date. With
+		/// Counts from 12/31/1977 midnight. With
 		/// precise set it returns whole seconds, otherwise whole days. For example, 1/1/1978 gives
 		/// 86400 seconds or 1 day. In seconds, Int32 overflows for dates after about 2046, and
 		/// Convert.ToInt32 then throws.
 		/// </summary>
 		internal static int JdPack(DateTime dt, bool precise)
 		{
-			TimeSpan ts = dt - DateTime.Parse("12/31/1977");
+			TimeSpan ts = dt - new DateTime(1977, 12, 31);
 			if (precise)
 				return Convert.ToInt32(Math.Truncate(ts.TotalSeconds));
 			else
