@@ -49,6 +49,10 @@ namespace TALRARA.PreAuth.Request
             {
                 panNetItems.Controls.Remove(_ucTowingDist);
             }
+            if (_ucFreightPostage != null && panNetItems.Controls.Contains(_ucFreightPostage))
+            {
+                panNetItems.Controls.Remove(_ucFreightPostage);
+            }
 
             if (cmbNI_NetItemType.SelectedIndex > -1)
             {
@@ -477,9 +481,9 @@ namespace TALRARA.PreAuth.Request
 
             // Codes are sent as at most their first four characters. A shorter item text is sent
             // whole.
-            c.RepairOrders.Jobs.CauseCode = cmbCCC_CauseCode.SelectedItem.ToString().Length>4? cmbCCC_CauseCode.SelectedItem.ToString().Substring(0, 4) : cmbCCC_CauseCode.SelectedItem.ToString();
+            c.RepairOrders.Jobs.CauseCode = cmbCCC_CauseCode.SelectedItem == null ? string.Empty : cmbCCC_CauseCode.SelectedItem.ToString().Length>4? cmbCCC_CauseCode.SelectedItem.ToString().Substring(0, 4) : cmbCCC_CauseCode.SelectedItem.ToString();
             c.RepairOrders.Jobs.CauseDescription = txtCCC_CauseDescription.Text;
-            c.RepairOrders.Jobs.ComplaintCode = cmbCCC_CustCompCode.SelectedItem.ToString().Length > 4 ? cmbCCC_CustCompCode.SelectedItem.ToString().Substring(0, 4) : cmbCCC_CustCompCode.SelectedItem.ToString();
+            c.RepairOrders.Jobs.ComplaintCode = cmbCCC_CustCompCode.SelectedItem == null ? string.Empty : cmbCCC_CustCompCode.SelectedItem.ToString().Length > 4 ? cmbCCC_CustCompCode.SelectedItem.ToString().Substring(0, 4) : cmbCCC_CustCompCode.SelectedItem.ToString();
             c.RepairOrders.Jobs.ComplaintDescription = txtCCC_CompDescription.Text;
             c.RepairOrders.Jobs.CorrectionDescription = txtCCC_CorrectionDescription.Text;
             c.RepairOrders.Jobs.MiscNotes = txtComments.Text;
