@@ -712,8 +712,8 @@ namespace TALRARA.PreAuth.Request
             }
 
             // Clearing the list leaves SelectedIndex at -1, so the first code of the new category
-            // is always selected when at least one exists; with no codes, setting index 0 throws.
-            if (this.cmbCCC_CustCompCode.SelectedIndex < 0)
+            // is always selected when at least one exists; with no codes, nothing is selected.
+            if (this.cmbCCC_CustCompCode.SelectedIndex < 0 && this.cmbCCC_CustCompCode.Items.Count > 0)
             {
                 this.cmbCCC_CustCompCode.SelectedIndex = 0;
             }
