@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace TALRARA
@@ -55,7 +56,7 @@ namespace TALRARA
                         prodEnv = false;
                     }
                     //Create XmlStarEnvelope starting element
-                    XmlHelper.WriteStarEnvelope("ProcessRepairOrder", @"http://www.gm.com/2006/GWM v1.01\GWM_TI_ProcessRepairOrder.xsd", "8.1-Lite", "1.01", "en-US", "Production", writer);
+                    XmlHelper.WriteStarEnvelope("ProcessRepairOrder", @"http://www.gm.com/2006/GWM v1.01\GWM_TI_ProcessRepairOrder.xsd", "8.1-Lite", "1.01", "en-US", prodEnv ? "Production" : "Test", writer);
                     //Creates the ApplicationArea
                     _AppArea.CreateApplicationArea(writer, OpenStarNameSpace, DateTime.Now, false);
 
@@ -428,13 +429,13 @@ namespace TALRARA
                             // Hours are formatted with two integer digits and one decimal, so
                             // "1.5" becomes "01.5" and "0" becomes "00.0". Text that cannot be
                             // parsed as a decimal also becomes "00.0".
-                            lbr.LaborHours = string.Format("{0:00.0}", decTime);
+                            lbr.LaborHours = string.Format(CultureInfo.InvariantCulture, "{0:00.0}", decTime);
                         }
                         else
                         {
                             // Blank time is stored as "00.0", which later means no
                             // LaborAllowanceHours element is written.
-                            lbr.LaborHours = string.Format("{0:00.0}", 0);
+                            lbr.LaborHours = string.Format(CultureInfo.InvariantCulture, "{0:00.0}", 0);
                         }
 
                         // Keys are the count at the time of insertion, so they run 0..n-1 in the
@@ -1000,7 +1001,7 @@ namespace TALRARA
                         {
                             writer.WriteAttributeString(string.Empty, "currency", null, "CAD");
                         }
-                        writer.WriteValue(string.Format("{0:0.00}",_DeductibleAmt));
+                        writer.WriteValue(string.Format(CultureInfo.InvariantCulture, "{0:0.00}",_DeductibleAmt));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
                     }
@@ -1051,7 +1052,7 @@ namespace TALRARA
                         }
 
                         // Amounts are written with two decimals, so 12.5 becomes "12.50".
-                        writer.WriteValue(string.Format("{0:0.00}", _priceList[i].TotalAmt));
+                        writer.WriteValue(string.Format(CultureInfo.InvariantCulture, "{0:0.00}", _priceList[i].TotalAmt));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
                     }
@@ -1077,7 +1078,7 @@ namespace TALRARA
                             writer.WriteAttributeString(string.Empty, "currency", null, "CAD");
                         }
 
-                        writer.WriteValue(string.Format("{0:0.00}", _taxList[i].TaxAmt));
+                        writer.WriteValue(string.Format(CultureInfo.InvariantCulture, "{0:0.00}", _taxList[i].TaxAmt));
                         writer.WriteEndElement();
 
                         writer.WriteEndElement();
