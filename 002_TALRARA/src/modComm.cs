@@ -536,6 +536,7 @@ namespace TALRARA
                                         // application is told to exit.
                                         FormManager.ShowMessageDialog("Database Setup Error", false, false, "Error setting up the GWM Database.  Call VeltaRio DCS Support", null);
                                         Application.Exit();
+                                        break;
                                     }
                                 }
 
