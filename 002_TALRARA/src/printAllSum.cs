@@ -248,6 +248,10 @@ namespace TALRARA
             {
                 Preview = false;
                 PageNbr = 1;
+                _AcceptedIndex = 0;
+                _PendingIndex = 0;
+                _RejectedIndex = 0;
+                _UnacceptedIndex = 0;
             }
         }
 
@@ -670,7 +674,7 @@ namespace TALRARA
                                                     "FROM TransactionSummary as ts, TransSumLine as tsl, DispositionReasons as dr " +
                                                     "WHERE ts.ProcessDate BETWEEN @PROCESSDATE1 AND @PROCESSDATE2 AND tsl.BAC = @BAC " +
                                                     "AND tsl.ProcessDate = ts.ProcessDate " +
-                                                    "AND tsl.BAC = ts.BAC AND tsl.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
+                                                    "AND tsl.BAC = ts.BAC AND dr.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
                                                     "AND tsl.ROOpenDate = ts.ROOpenDate AND tsl.OEMClaimNumber = ts.OEMClaimNumber " +
                                                     "AND tsl.OEMVersionNumber = ts.OEMVersionNumber AND dr.BAC = tsl.BAC AND dr.RONum = tsl.RONum " +
                                                     "AND dr.JobNum = tsl.JobNum AND dr.ROOpenDate = tsl.ROOpenDate " +
@@ -706,7 +710,7 @@ namespace TALRARA
                                                       "FROM TransactionSummary as ts, TransSumLine as tsl, DispositionReasons as dr " +
                                                       "WHERE ts.ProcessDate BETWEEN @PROCESSDATE1 AND @PROCESSDATE2 AND tsl.BAC = @BAC " +
                                                       "AND tsl.ProcessDate = ts.ProcessDate " +
-                                                      "AND tsl.BAC = ts.BAC AND tsl.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
+                                                      "AND tsl.BAC = ts.BAC AND dr.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
                                                       "AND tsl.ROOpenDate = ts.ROOpenDate AND tsl.OEMClaimNumber = ts.OEMClaimNumber " +
                                                       "AND tsl.OEMVersionNumber = ts.OEMVersionNumber AND dr.BAC = tsl.BAC AND dr.RONum = tsl.RONum " +
                                                       "AND dr.JobNum = tsl.JobNum AND dr.ROOpenDate = tsl.ROOpenDate " +
@@ -740,7 +744,7 @@ namespace TALRARA
                                                     "FROM TransactionSummary as ts, TransSumLine as tsl, DispositionReasons as dr " +
                                                     "WHERE ts.ProcessDate BETWEEN @PROCESSDATE1 AND @PROCESSDATE2 AND tsl.BAC = @BAC " +
                                                     "AND tsl.ProcessDate = ts.ProcessDate " +
-                                                    "AND tsl.BAC = ts.BAC AND tsl.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
+                                                    "AND tsl.BAC = ts.BAC AND dr.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
                                                     "AND tsl.ROOpenDate = ts.ROOpenDate AND tsl.OEMClaimNumber = ts.OEMClaimNumber " +
                                                     "AND tsl.OEMVersionNumber = ts.OEMVersionNumber AND dr.BAC = tsl.BAC AND dr.RONum = tsl.RONum " +
                                                     "AND dr.JobNum = tsl.JobNum AND dr.ROOpenDate = tsl.ROOpenDate " +
@@ -774,7 +778,7 @@ namespace TALRARA
                                                    "FROM TransactionSummary as ts, TransSumLine as tsl, DispositionReasons as dr " +
                                                    "WHERE ts.ProcessDate BETWEEN @PROCESSDATE1 AND @PROCESSDATE2 AND tsl.BAC = @BAC " +
                                                    "AND tsl.ProcessDate = ts.ProcessDate " +
-                                                   "AND tsl.BAC = ts.BAC AND tsl.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
+                                                   "AND tsl.BAC = ts.BAC AND dr.ProcessDate = tsl.ProcessDate AND tsl.RONum = ts.RONum  " +
                                                    "AND tsl.ROOpenDate = ts.ROOpenDate AND tsl.OEMClaimNumber = ts.OEMClaimNumber " +
                                                    "AND tsl.OEMVersionNumber = ts.OEMVersionNumber AND dr.BAC = tsl.BAC AND dr.RONum = tsl.RONum " +
                                                    "AND dr.JobNum = tsl.JobNum AND dr.ROOpenDate = tsl.ROOpenDate " +
