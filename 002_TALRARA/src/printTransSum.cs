@@ -55,6 +55,7 @@ namespace TALRARA
         /// dispositions resume on the next page.
         /// </summary>
         private int _JobIndex;
+        private int _TransIndex;
         private int _AdjustIndex;
         private int _DispositionIndex;
 
@@ -165,14 +166,22 @@ namespace TALRARA
                     rightMargin = e.PageSettings.PaperSize.Width - 25;
                 }
 
-                // Every repair order in TransList is passed to ProcessStatus within the same page
-                // event, and all of them share _JobIndex, the adjustment and disposition indexes
-                // and the page number.
-                for (int i = 0; i < _TransList.Rows.Count; i++)
+                // One repair order is drawn per page event. When it ends, the next repair order
+                // starts on a new page with its own page numbering.
+                int i = _TransIndex;
+                bool preview = _Preview;
+                // The column names read here have to match the ones added in CreateColomns.
+                ProcessStatus(e, 25, rightMargin, 25, ref yPos, ref xPos, ref _JobIndex, _TransList.Rows[i]["JobCardNum"].ToString(), _TransList.Rows[i]["OpenedDate"].ToString(), _TransList.Rows[i]["VIN"].ToString(), _TransList.Rows[i]["Odometer"].ToString(), ref _AdjustIndex,
+                    ref _DispositionIndex);
+                if (!e.HasMorePages && i < _TransList.Rows.Count - 1)
                 {
-                    // The column names read here have to match the ones added in CreateColomns.
-                    ProcessStatus(e, 25, rightMargin, 25, ref yPos, ref xPos, ref _JobIndex, _TransList.Rows[i]["JobCardNum"].ToString(), _TransList.Rows[i]["OpenedDate"].ToString(), _TransList.Rows[i]["VIN"].ToString(), _TransList.Rows[i]["Odometer"].ToString(), ref _AdjustIndex,
-                        ref _DispositionIndex);
+                    _TransIndex = i + 1;
+                    _Preview = preview;
+                    e.HasMorePages = true;
+                }
+                else if (!e.HasMorePages)
+                {
+                    _TransIndex = 0;
                 }
             }
             catch (System.Exception ex)
@@ -298,8 +307,8 @@ namespace TALRARA
                     jobIndex = (i + 1);
 
                     // The flags and the adjustment and disposition indexes are cleared only when
-                    // another job follows. After the last job the page-1 reset above starts the
-                    // next run fresh.
+                    // another job follows. After the last job the page-1 reset above clears the
+                    // flags, and the indexes are cleared when the order ends.
                     if (i < jobCount)
                     {
                         _JobHeaderPrinted = false;
@@ -324,6 +333,8 @@ namespace TALRARA
             {
                 _Preview = false;
                 jobIndex = 0;
+                adjustIndex = 0;
+                dispositonIndex = 0;
                 _PageNbr = 1;
             }
         }
@@ -966,13 +977,12 @@ namespace TALRARA
 
                         _AuthNum = reader["AuthNum"].ToString();
                         _ClaimSource = reader["ClaimSource"].ToString();
-                        // These indicators keep only their first character. An empty value makes
-                        // Substring throw. The exception is handled by the catch below, and the
-                        // totals, adjustments and dispositions for this job are then not rebuilt.
-                        _Adjusted = reader["AdjustedInd"].ToString().Substring(0, 1);
-                        _Credit = reader["CreditInd"].ToString().Substring(0, 1);
-                        _Debit = reader["DebitInd"].ToString().Substring(0, 1);
-                        _ReturnParts = reader["PartsReturnInd"].ToString().Substring(0, 1);
+                        // These indicators keep only their first character. An empty value prints
+                        // as a blank.
+                        _Adjusted = reader["AdjustedInd"].ToString().PadRight(1).Substring(0, 1);
+                        _Credit = reader["CreditInd"].ToString().PadRight(1).Substring(0, 1);
+                        _Debit = reader["DebitInd"].ToString().PadRight(1).Substring(0, 1);
+                        _ReturnParts = reader["PartsReturnInd"].ToString().PadRight(1).Substring(0, 1);
                         _Notes = reader["Notes"].ToString();
 
                         int appAmtIdx = reader.GetOrdinal("ApprovedAmt");
