@@ -56,7 +56,10 @@ namespace Veltario.TALRARA
 
                        // Only the first child of each Values element is read. Example: Code A,
                        // Values(1,2), Values(3) gives ElementName A with values 1 and 3.
-                       value.ReadCodeValue(node.FirstChild.InnerText);
+                       if (node.FirstChild != null)
+                       {
+                           value.ReadCodeValue(node.FirstChild.InnerText);
+                       }
                        break;
 
                }
