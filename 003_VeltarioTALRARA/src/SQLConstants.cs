@@ -221,7 +221,7 @@ namespace Veltario.TALRARA
 
         internal const string COMPCLAIR_EXISTS = "SELECT CompCode FROM ComplaintCodeClairify WHERE CompCode = @CODE AND CompDescription = @DESCRIPTION AND QuestionID = @QID AND LanguageCode = @LANGUAGE";
 
-        internal const string COMPLAINTCODE_EXISTS = "SELECT CompCode FROM ComplaintCodes WHERE CompCode = @CODE AND LanguageCode = @LANGUAGE";
+        internal const string COMPLAINTCODE_EXISTS = "SELECT CompCode FROM ComplaintCodes WHERE CompCode = @COMPCODE AND LanguageCode = @LANGUAGE";
 
         internal const string CSRELATIONSHIP_EXISTS = "SELECT ComplaintCode FROM ThreeCsRelationshipTable WHERE ComplaintCode = @CODE AND WtyClassCode = @WTYCLASSCODE";
 
@@ -246,7 +246,7 @@ namespace Veltario.TALRARA
 
         internal const string LABORTYPECODE_EXISTS = "SELECT TypeCode FROM LaborTypeCodes WHERE TypeCode = @CODE AND LanguageCode = @LANGUAGE";
 
-        internal const string NETITEM_EXISTS = "SELECT NetItemCode FROM NetItemFields WHERE NetItemCode = @CODE AND TransactionType = @TIMECODE AND LanguageCode = @LANGUAGE AND BusinessUnit = @BUSINESSUNIT";
+        internal const string NETITEM_EXISTS = "SELECT NetItemCode FROM NetItemFields WHERE NetItemCode = @CODE AND TransactionType = @TRANSCODE AND LanguageCode = @LANGUAGE AND BusinessUnit = @BUSINESSUNIT";
 
         internal const string NIADD_EXISTS = "SELECT AdditionalDesc FROM NetItemAdditionalFields WHERE AdditionalDesc = @DESCRIPTION AND NetItemCode = @CODE AND BusinessUnit = @BUSINESSUNIT";
 
