@@ -335,7 +335,7 @@ namespace Safe.Veltario.Common
 				_fileMode = (short)mode;
 				_fileFlags = (short)flags;
 
-				if (ModAvb32.AVBisopen(_fileNum) == 1)
+				if (ModAvb32.AVBisopen((short)(ModAvb32.mAVB + _fileNum)) != 0)
 					ModAvb32.AVBclose((short)(ModAvb32.mAVB + _fileNum));
 
 				lError = ModAvb32.AVBopen(dname, fname, iname, (short)(ModAvb32.mAVB + _fileNum), (short)mode, (short)flags);
@@ -387,7 +387,7 @@ namespace Safe.Veltario.Common
 				_fileMode = (short)mode;
 				_fileFlags = (short)flags;
 
-				if (ModAvb32.AVBisopen(_fileNum) == 1)
+				if (ModAvb32.AVBisopen((short)(ModAvb32.mAVB + _fileNum)) != 0)
 					ModAvb32.AVBclose((short)(ModAvb32.mAVB + _fileNum));
 
 				lError = ModAvb32.AVBmake(dname, fname, iname, (short)(ModAvb32.mAVB + FILENUM), (short)mode, (short)flags);
@@ -438,7 +438,7 @@ namespace Safe.Veltario.Common
 				_fileMode = (short)mode;
 				_fileFlags = (short)flags;
 
-				if (ModAvb32.AVBisopen(_fileNum) == 1)
+				if (ModAvb32.AVBisopen((short)(ModAvb32.mAVB + _fileNum)) != 0)
 					ModAvb32.AVBclose((short)(ModAvb32.mAVB + _fileNum));
 
 				lError = ModAvb32.AVBopenmake(dname, fname, iname, (short)(ModAvb32.mAVB + FILENUM), (short)mode, (short)flags);
