@@ -102,6 +102,7 @@ namespace Safe.Veltario.Common
 				mAd = Fi.FidGet("AD").Trim();
 				mCs = Fi.FidGet("CS").Trim();
 				mPh = Fi.FidGet("PH").Trim();
+				mDataPath = DataPath;
 			}
 			finally
 			{
