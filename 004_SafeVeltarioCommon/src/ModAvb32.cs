@@ -45,7 +45,7 @@ namespace Safe.Veltario.Common
         /// SetLastError records the Win32 error so it can be read with Marshal.GetLastWin32Error
         /// right after the call.
         /// </summary>
-        [DllImport("avb32.dll", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
+        [DllImport("avb32.dll", EntryPoint = "AVBautosecure", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
         private static extern void _AVBautosecure(Int16 AsNum);
         [DllImport("avb32.dll", EntryPoint = "AVBbackspace", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
         private static extern Int16 _AVBbackspace(Int16 FileNum);
@@ -221,7 +221,7 @@ namespace Safe.Veltario.Common
             IntPtr p = new IntPtr(Ptr);
             Marshal.Copy(p, b, 0, z);
             string tmp = Encoding.Default.GetString(b);
-            return tmp.Substring(0, z);
+            return tmp;
         }
         #endregion
 
