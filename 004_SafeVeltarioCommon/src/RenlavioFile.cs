@@ -362,6 +362,7 @@ namespace Safe.Veltario.Common
 				{
 					// Instance was previously open, so close it
 					Close();
+					Init();
 				}
 			}
 			
@@ -421,6 +422,7 @@ namespace Safe.Veltario.Common
 				{
 					// Instance was previously open, so close it
 					Close();
+					Init();
 				}
 			}
 			// Same slot rule as Open: a file number of 0 picks the first free slot.
@@ -466,6 +468,7 @@ namespace Safe.Veltario.Common
 				{
 					// Instance was previously open, so close it
 					Close();
+					Init();
 				}
 			}
 			
