@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace TALRARA.Claim
@@ -256,11 +257,11 @@ namespace TALRARA.Claim
                         // integer digits: 1.5 gives "01.5", 0 gives "00.0". Labor.CreateLabor
                         // treats "00.0" as no hours.
                         if (!decimal.TryParse(laborTime.Rows[i]["Time"].ToString(), out hours)) { hours = 0; }
-                        labor.LaborHours = String.Format("{0:00.0}", hours);
+                        labor.LaborHours = String.Format(CultureInfo.InvariantCulture, "{0:00.0}", hours);
                     }
                     else
                     {
-                        labor.LaborHours = String.Format("{0:00.0}", 0);
+                        labor.LaborHours = String.Format(CultureInfo.InvariantCulture, "{0:00.0}", 0);
                     }
                     labor.LaborNarrative = laborDepend;
                     labor.LaborOpComment = laborAdditonalInfo;
