@@ -1022,7 +1022,7 @@ namespace Safe.Veltario.Common
 				{
 					// An unparseable combination never throws. The fixed fallback date is returned
 					// instead, so callers can test for that value.
-					return Convert.ToDateTime("12/31/1977");
+					return new DateTime(1977, 12, 31);
 				}
 			}
 		}

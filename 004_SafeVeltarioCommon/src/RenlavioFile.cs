@@ -870,7 +870,7 @@ namespace Safe.Veltario.Common
 			{
 				// Any date that cannot be parsed is replaced by this fixed date instead of raising
 				// an error.
-				return System.Convert.ToDateTime("12/31/1977");
+				return new DateTime(1977, 12, 31);
 			}
 		}
 		
