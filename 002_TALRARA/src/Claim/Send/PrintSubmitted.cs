@@ -8,7 +8,7 @@ using TALRARA.DMS;
 namespace TALRARA.Claim.Send
 {
     /// <summary>
-    /// Prints one report across repeated PrintPage calls; _TopIndex and _MidIndex carry the
+    /// Prints one report across repeated PrintPage calls; _RoIndex and _JobIndex carry the
     /// repair-order row and job row reached between pages, and are reset after the last page.
     /// </summary>
     internal class PrintSubmitted
@@ -27,8 +27,8 @@ namespace TALRARA.Claim.Send
         private int _RepairCount;
         private decimal _TotalSubmitted;
 
-        private int _TopIndex;
-        private int _MidIndex;
+        private int _RoIndex;
+        private int _JobIndex;
 
         private int _LineHeight;
         private Font _PrintFont;
@@ -112,7 +112,7 @@ namespace TALRARA.Claim.Send
             // the previous call.
             _Logo = modComm.ResizeImage(100, _Logo);
 
-            int zzz, x;
+            int roCount, x;
 
             if (!Int32.TryParse(Math.Round(new Font(_FONT, _DetailFONTSize).GetHeight(e.Graphics)).ToString(System.Globalization.CultureInfo.InvariantCulture), out _LineHeight))
                 _LineHeight = 0;
@@ -138,7 +138,7 @@ namespace TALRARA.Claim.Send
             }
             e.Graphics.DrawRectangle(_DrPen2, borderRect);
 
-            zzz = _Rolist.Rows.Count;
+            roCount = _Rolist.Rows.Count;
             PrintPageHeader(e, leftMargin, topMargin);
             PrintPageFooter(e, leftMargin);
 
@@ -148,9 +148,9 @@ namespace TALRARA.Claim.Send
             // Cleared before the loop so that only a job overflowing on this page can request
             // another page.
             e.HasMorePages = false;
-            // PrintClaims moves _TopIndex itself, so after an RO is finished the next loop pass
+            // PrintClaims moves _RoIndex itself, so after an RO is finished the next loop pass
             // starts at the next RO.
-            for (x = _TopIndex; x < zzz; x++)
+            for (x = _RoIndex; x < roCount; x++)
             {
                 if (e.HasMorePages)
                     break;
@@ -169,7 +169,7 @@ namespace TALRARA.Claim.Send
                 PrintTotal(e, ref xPos, ref yPos);   
 
                 _Preview = false;
-                _TopIndex = 0;
+                _RoIndex = 0;
                 _PageNbr = 1;
                 _RepairCount = 0;
                 _TotalSubmitted = 0;
@@ -225,32 +225,32 @@ namespace TALRARA.Claim.Send
 
         /// <summary>
         /// The RO is reloaded and its header line printed again on each page where it continues,
-        /// and job printing resumes at _MidIndex.
+        /// and job printing resumes at _JobIndex.
         /// </summary>
         private void PrintClaims(PrintPageEventArgs e, ref int xPos, ref int yPos, ref int z)
         {
-            LoadData(_Rolist.Rows[_TopIndex]["ronum"].ToString(), _Rolist.Rows[_TopIndex]["roopendate"].ToString(), _Rolist.Rows[_TopIndex]["bac"].ToString());
+            LoadData(_Rolist.Rows[_RoIndex]["ronum"].ToString(), _Rolist.Rows[_RoIndex]["roopendate"].ToString(), _Rolist.Rows[_RoIndex]["bac"].ToString());
             
             PrintROData(e, ref xPos, ref yPos);
 
-            // _MidIndex moves forward only when PrintJobData has not requested a new page, so a
+            // _JobIndex moves forward only when PrintJobData has not requested a new page, so a
             // row skipped for lack of room is printed on the next page.
-            for (int page = _MidIndex; page < _RoData.REPAIRORDERJOB.Rows.Count; page++)
+            for (int job = _JobIndex; job < _RoData.REPAIRORDERJOB.Rows.Count; job++)
             {
                 if (e.HasMorePages)
                     break;
 
                 PrintJobData(e, ref xPos, ref yPos);
                 if (!e.HasMorePages)
-                    _MidIndex = page + 1;
+                    _JobIndex = job + 1;
             }
 
             // Move to the next RO only after all of its jobs are done. Otherwise a new page is
             // forced so the same RO resumes there.
-            if (_MidIndex >= _RoData.REPAIRORDERJOB.Rows.Count)
+            if (_JobIndex >= _RoData.REPAIRORDERJOB.Rows.Count)
             {
-                _MidIndex = 0;
-                _TopIndex = z + 1;
+                _JobIndex = 0;
+                _RoIndex = z + 1;
             }
             else
             {
@@ -309,18 +309,18 @@ namespace TALRARA.Claim.Send
 
                 // Only jobs with status "R" are printed, counted and added to the total; all other
                 // jobs are skipped without using space.
-                if (_RoData.REPAIRORDERJOB.Rows[_MidIndex]["Repair_Download_Status"].ToString() == @"R")
+                if (_RoData.REPAIRORDERJOB.Rows[_JobIndex]["Repair_Download_Status"].ToString() == @"R")
                 {
                     _DataLine = new System.Text.StringBuilder(string.Empty.PadRight(5));
                     _DataLine.Append("Line Number: ");
-                    _DataLine.Append(_RoData.REPAIRORDERJOB.Rows[_MidIndex]["Line_Number"].ToString().PadRight(5));
+                    _DataLine.Append(_RoData.REPAIRORDERJOB.Rows[_JobIndex]["Line_Number"].ToString().PadRight(5));
                     _DataLine.Append("Transaction Type: ");
-                    _DataLine.Append(_RoData.REPAIRORDERJOB.Rows[_MidIndex]["Transaction_Type"].ToString().PadRight(11));
+                    _DataLine.Append(_RoData.REPAIRORDERJOB.Rows[_JobIndex]["Transaction_Type"].ToString().PadRight(11));
 
                     _DataLine.Append("Line Total: ");
                     // A line total that cannot be parsed counts as 0 in both the printed amount
                     // and the report total.
-                    if (!decimal.TryParse(_RoData.REPAIRORDERJOB.Rows[_MidIndex]["LineTotal"].ToString(), out lineTotal))
+                    if (!decimal.TryParse(_RoData.REPAIRORDERJOB.Rows[_JobIndex]["LineTotal"].ToString(), out lineTotal))
                         lineTotal = 0;
                     _DataLine.Append(String.Format("{0:C}", lineTotal).PadLeft(20));
                     e.Graphics.DrawString(_DataLine.ToString(), _PrintFont, Brushes.Black, xPos, yPos, new StringFormat());
