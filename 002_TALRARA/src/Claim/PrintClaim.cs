@@ -451,7 +451,7 @@ namespace TALRARA.Claim
                 lineHeight = 0;
             }
 
-            int wadLastY;
+            int lastRow;
             int xPos = leftMargin;
             int yPos = topMargin;
 
@@ -483,7 +483,7 @@ namespace TALRARA.Claim
 
             // This is the last row index, so it is -1 for an empty table and the job loop then
             // runs zero times.
-            wadLastY = _Repairs.Rows.Count - 1; //     wadLastY measures the number of detail lines - 1 to print:
+            lastRow = _Repairs.Rows.Count - 1; //     lastRow measures the number of detail lines - 1 to print:
 
             // The customer and vehicle header appears only on page 1. The frame and footer are
             // drawn on every page.
@@ -496,26 +496,26 @@ namespace TALRARA.Claim
             yPos = _LinesYPos;
 
             e.HasMorePages = false;   // set initial e.HasMorePages value
-            int wadIndex;
-            for (wadIndex = jobIndex; wadIndex <= wadLastY; wadIndex++)
+            int row;
+            for (row = jobIndex; row <= lastRow; row++)
             {
                 // Deleted rows are skipped. Once a job fails to fit, the flag stays set and the
                 // remaining iterations do nothing, so the cursor stays at the first job that did
                 // not fit.
-                if (!e.HasMorePages && _Repairs.Rows[wadIndex].RowState != DataRowState.Deleted)
+                if (!e.HasMorePages && _Repairs.Rows[row].RowState != DataRowState.Deleted)
                 {
                     // The space estimate is a fixed 11 rows per job plus one row per matching
                     // labour time and one per comment line. For example, with lineHeight 13, 2
                     // labour times and one comment line the job needs 14 × 13 = 182, so it prints
                     // only if yPos + 182 is above the footer line.
-                    int estHeight = 11 + NumLaborTimes(_Repairs.Rows[wadIndex]["Line_Number"].ToString()) + NumCommentLines(_Repairs.Rows[wadIndex]);
+                    int estHeight = 11 + NumLaborTimes(_Repairs.Rows[row]["Line_Number"].ToString()) + NumCommentLines(_Repairs.Rows[row]);
 
                     if (yPos + (estHeight) * lineHeight < _FooterYPos)
                     {
-                        this.PrintJobInfo(e, ref xPos, ref yPos, ref wadIndex);
+                        this.PrintJobInfo(e, ref xPos, ref yPos, ref row);
                         // The cursor advances only after a job has been drawn, so the next page
                         // resumes at the job that did not fit.
-                        jobIndex = wadIndex + 1;                      // keep track of where we printed up to:
+                        jobIndex = row + 1;                      // keep track of where we printed up to:
                     }
                     else
                     {
@@ -525,7 +525,7 @@ namespace TALRARA.Claim
             }
             // The totals block needs about 5 rows of room above the footer. Otherwise another page
             // is requested to hold it.
-            if (!e.HasMorePages && wadIndex > wadLastY && yPos + (5) * lineHeight < _FooterYPos)
+            if (!e.HasMorePages && row > lastRow && yPos + (5) * lineHeight < _FooterYPos)
             {
                 PrintTotals(e, ref xPos, ref yPos);
             }
