@@ -221,12 +221,12 @@ namespace TALRARA.Communications
                 {
                     tw.Write(newMessage);
                 }
-                byte[] test = File.ReadAllBytes("XML\\SentAttachment.xml");
+                byte[] sentAttachment = File.ReadAllBytes("XML\\SentAttachment.xml");
                 File.Delete("XML\\SentAttachment.xml");
 
                 string message = tmp.CreateAttachmentProxyMessage(ACCT_Num,
                     GWMConfigManager.Settings.BACCode, _userName, _password,
-                    "ProcessAttachment", test);
+                    "ProcessAttachment", sentAttachment);
 
                 TextWriter tw2 = new StreamWriter("test.xml");
                 using (tw2)
