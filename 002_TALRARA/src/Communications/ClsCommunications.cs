@@ -216,13 +216,13 @@ namespace TALRARA.Communications
                     inputMessage.InnerXml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", ""),
                     attachName, attachPath, boundary);
 
-                TextWriter tw = new StreamWriter("XML\\SentAttachment.xml");
+                TextWriter tw = new StreamWriter(XmlFileNames.SentAttachment);
                 using (tw)
                 {
                     tw.Write(newMessage);
                 }
-                byte[] sentAttachment = File.ReadAllBytes("XML\\SentAttachment.xml");
-                File.Delete("XML\\SentAttachment.xml");
+                byte[] sentAttachment = File.ReadAllBytes(XmlFileNames.SentAttachment);
+                File.Delete(XmlFileNames.SentAttachment);
 
                 string message = tmp.CreateAttachmentProxyMessage(ACCT_Num,
                     GWMConfigManager.Settings.BACCode, _userName, _password,
