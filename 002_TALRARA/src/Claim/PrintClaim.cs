@@ -755,16 +755,7 @@ namespace TALRARA.Claim
             string tmpCause   = _Repairs.Rows[z]["Fail_Code"].ToString();
             string tmpPart    = _Repairs.Rows[z]["Failed_Part"].ToString();
             string tmpAuth    = _Repairs.Rows[z]["Authorization_Code"].ToString();
-            // The four comment fields are trimmed and joined with single spaces. Because
-            // AppendLine finishes the text, even all-empty fields leave three spaces and a line
-            // break.
-            StringBuilder tmpComments = new StringBuilder(_Repairs.Rows[z]["Comments"].ToString().Trim());
-            tmpComments.Append(" ");
-            tmpComments.Append(_Repairs.Rows[z]["PreAuthComments"].ToString().Trim());
-            tmpComments.Append(" ");
-            tmpComments.Append(_Repairs.Rows[z]["GMAuthComments"].ToString().Trim());
-            tmpComments.Append(" ");
-            tmpComments.AppendLine(_Repairs.Rows[z]["SelfAuthComments"].ToString().Trim());
+            string tmpComments = JobComments(_Repairs.Rows[z]);
             decimal laborRate;
             // Values that cannot be parsed, including DBNull, which becomes an empty string, count
             // as 0.
@@ -909,7 +900,7 @@ namespace TALRARA.Claim
 
             labelFont = new Font("Courier New", 8, FontStyle.Regular);
             dataText = new StringBuilder();
-            string tmpStr = tmpComments.ToString();
+            string tmpStr = tmpComments;
             int numLines = 0;
             // Comments wrap at a hard 80 characters with no word breaks. A 170-character text
             // becomes 3 lines, and the trailing line break always yields at least one line.
@@ -1091,7 +1082,11 @@ namespace TALRARA.Claim
             return ltCount;
         }
 
-        private int NumCommentLines(DataRow row)
+        /// <summary>
+        /// The four comment fields are trimmed and joined with single spaces. Because AppendLine
+        /// finishes the text, even all-empty fields leave three spaces and a line break.
+        /// </summary>
+        private static string JobComments(DataRow row)
         {
             StringBuilder tmpComments = new StringBuilder(row["Comments"].ToString().Trim());
             tmpComments.Append(" ");
@@ -1100,7 +1095,12 @@ namespace TALRARA.Claim
             tmpComments.Append(row["GMAuthComments"].ToString().Trim());
             tmpComments.Append(" ");
             tmpComments.AppendLine(row["SelfAuthComments"].ToString().Trim());
-            string tmpStr = tmpComments.ToString();
+            return tmpComments.ToString();
+        }
+
+        private int NumCommentLines(DataRow row)
+        {
+            string tmpStr = JobComments(row);
             int numLines = 0;
             while (tmpStr.Length > 0)
             {
