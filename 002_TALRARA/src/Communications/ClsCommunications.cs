@@ -216,24 +216,13 @@ namespace TALRARA.Communications
                     inputMessage.InnerXml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", ""),
                     attachName, attachPath, boundary);
 
-                TextWriter tw = new StreamWriter(XmlFileNames.SentAttachment);
-                using (tw)
-                {
-                    tw.Write(newMessage);
-                }
-                byte[] sentAttachment = File.ReadAllBytes(XmlFileNames.SentAttachment);
-                File.Delete(XmlFileNames.SentAttachment);
+                // The same UTF-8 bytes, without a byte-order mark, that a StreamWriter would write.
+                byte[] sentAttachment = Encoding.UTF8.GetBytes(newMessage);
 
                 string message = tmp.CreateAttachmentProxyMessage(ACCT_Num,
                     GWMConfigManager.Settings.BACCode, _userName, _password,
                     "ProcessAttachment", sentAttachment);
 
-                TextWriter tw2 = new StreamWriter("test.xml");
-                using (tw2)
-                {
-                    tw2.Write(message);
-                }
-                File.Delete("test.xml");
                 HttpWebRequest request;
                 //To determine the environment of the application, we look at a key value pair in the config file
                 //that is only set in the Prodution GWM.exe.config file.  If the configuration value is not there
@@ -270,7 +259,7 @@ namespace TALRARA.Communications
                     {
                         using (var reader = new StreamReader(receiveStream))
                         {
-                            tw = new StreamWriter(_outFile);
+                            TextWriter tw = new StreamWriter(_outFile);
                             using (tw)
                             {
                                 tw.Write(reader.ReadToEnd().Replace("&lt;", "<").Replace("&gt;", ">"));
@@ -293,7 +282,7 @@ namespace TALRARA.Communications
                                 {
                                     text = streamreader.ReadToEnd();
                                 }
-                                tw = new StreamWriter(_outFile);
+                                TextWriter tw = new StreamWriter(_outFile);
                                 using (tw)
                                 {
                                     tw.Write(text.Replace("&lt;?xml version=\"1.0\" encoding=\"UTF-8\"?&gt;", "").Replace("&lt;", "<").Replace("&gt;", ">").Trim());
