@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Xml;
 using System.IO;
 using System.Reflection;
@@ -12,8 +13,9 @@ namespace QUATALOR
         #region GWMConfigManager Private Fields
 
         private const string GWMFILE = "GWM.xml";
-        private const string CONNECTSTRING = "Data Source={0};Initial Catalog=GWM_DB;User ID=sa;" +
-          "Password=<password>;Connection Timeout=15";
+        // The login and its password are the DbUser and DbPassword settings.
+        private const string CONNECTSTRING = "Data Source={0};Initial Catalog=GWM_DB;User ID={1};" +
+          "Password={2};Connection Timeout=15";
 
         private static GwmSettings _settings;
 
@@ -76,7 +78,7 @@ namespace QUATALOR
             {
                 if (((Settings.ServerName == null) || (Settings.ServerName.Length == 0))) return string.Empty;
 
-                return string.Format(CONNECTSTRING, Settings.ServerName);
+                return string.Format(CONNECTSTRING, Settings.ServerName, ConfigurationManager.AppSettings["DbUser"], ConfigurationManager.AppSettings["DbPassword"]);
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Xml;
@@ -7,7 +8,8 @@ namespace TALRARA
     class GWMConfigManager
     {
         private const string GWMFILE = "GWM.xml";
-        private const string CONNECTSTRING = "Data Source={0};Initial Catalog=GWM_DB;User ID=sa;Password=YOUR_DB_PASSWORD;Connection Timeout=15";
+        // The login and its password are the DbUser and DbPassword settings.
+        private const string CONNECTSTRING = "Data Source={0};Initial Catalog=GWM_DB;User ID={1};Password={2};Connection Timeout=15";
 
         private static GwmSettings _settings;
         private static string configFile;
@@ -63,7 +65,7 @@ namespace TALRARA
             {
                 if (Settings.ServerName == null || Settings.ServerName.Length == 0)
                     return string.Empty;
-                return string.Format(CONNECTSTRING, Settings.ServerName);
+                return string.Format(CONNECTSTRING, Settings.ServerName, ConfigurationManager.AppSettings["DbUser"], ConfigurationManager.AppSettings["DbPassword"]);
             }
         }
 

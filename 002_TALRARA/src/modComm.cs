@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
@@ -477,9 +478,9 @@ namespace TALRARA
                                 StringBuilder builder = new StringBuilder();
                                 builder.Append("Data Source=");
                                 builder.Append(GWMConfigManager.Settings.ServerName);
-                                // Connects as sa to the server's default database, because GWM_DB
-                                // does not exist yet when this runs.
-                                builder.Append(";User ID=sa;Password=<sa-password>");
+                                // Connects as the DbUser login to the server's default database,
+                                // because GWM_DB does not exist yet when this runs.
+                                builder.Append(";User ID=" + ConfigurationManager.AppSettings["DbUser"] + ";Password=" + ConfigurationManager.AppSettings["DbPassword"]);
 
                                 // Connect to the server
                                 SqlConnection sqlMasterConnection = new SqlConnection(builder.ToString());
