@@ -188,6 +188,22 @@ namespace GWM.Tests
         {
             TestDb.Ensure();
             string name = Unique();
+            // A Canadian postal code is shown again with its letters.
+            using (FrmDealerInfo form = new FrmDealerInfo())
+            {
+                form.Show();
+                form.txtDlrName.Text = name;
+                form.cmbCountry.SelectedItem = "Canada";
+                form.txtZip.Text = "K1A 0B1";
+                using (Answer(Ok))
+                    Click(form, "btnSaveDealer");
+            }
+            using (FrmDealerInfo form = new FrmDealerInfo())
+            {
+                form.Show();
+                Assert.Equal("K1A 0B1", form.txtZip.Text);
+            }
+
             using (FrmDealerInfo form = new FrmDealerInfo())
             {
                 form.Show();

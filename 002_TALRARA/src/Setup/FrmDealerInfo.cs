@@ -410,7 +410,6 @@ namespace TALRARA.Setup
 			this.txtLineThree.Text = GWMConfigManager.Settings.Address3;
 			this.txtCity.Text = GWMConfigManager.Settings.City;
 			this.txtState.Text = GWMConfigManager.Settings.State;
-			this.txtZip.Text = GWMConfigManager.Settings.ZipCode;
 
 			// Settings hold "US" or "CA", but the combo holds display text, so the two are mapped
 			// here and mapped back in UpdateDealerInfo. Any other stored value leaves no country
@@ -429,6 +428,9 @@ namespace TALRARA.Setup
 					this.cmbCountry.SelectedIndex = -1;
 					break;
 			}
+			// The code is filled after the country has set its postal mask, so a Canadian code
+			// keeps its letters.
+			this.txtZip.Text = GWMConfigManager.Settings.ZipCode;
 		}
 
 		private void UpdateDealerInfo()
