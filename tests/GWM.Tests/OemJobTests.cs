@@ -140,6 +140,10 @@ namespace GWM.Tests
             TestDb.Ensure();
             string bac = Unique();
             string[] ros = { ReadyRo(bac, 1), ReadyRo(bac, 1) };
+            // An earlier, printed order of the same number keeps its own status.
+            DateTime earlier = DateTime.Today.AddDays(-30);
+            Scalar("INSERT INTO RepairOrder (RONum, ROOpenDate, BAC, ROStatus) VALUES (@p0, @p1, @p2, 'P')", ros[0], earlier, bac);
+            Scalar("INSERT INTO RepairOrderJob (RONum, ROOpenDate, BAC, JobNum, Status) VALUES (@p0, @p1, @p2, 1, 'P')", ros[0], earlier, bac);
 
             List<string> dialogs = SendClaims(ros);
 
@@ -149,10 +153,13 @@ namespace GWM.Tests
             foreach (string ro in ros)
             {
                 Assert.Contains("\t" + ro + "\t", claims);
-                Assert.Equal("U", Scalar("SELECT Status FROM RepairOrderJob WHERE RONum = @p0", ro));
-                Assert.Equal("", Scalar("SELECT ROStatus FROM RepairOrder WHERE RONum = @p0", ro));
-                Assert.IsType<DateTime>(Scalar("SELECT ClaimSubmittedDate FROM RepairOrder WHERE RONum = @p0", ro));
+                Assert.Equal("U", Scalar("SELECT Status FROM RepairOrderJob WHERE RONum = @p0 AND ROOpenDate > @p1", ro, earlier));
+                Assert.Equal("", Scalar("SELECT ROStatus FROM RepairOrder WHERE RONum = @p0 AND ROOpenDate > @p1", ro, earlier));
+                Assert.IsType<DateTime>(Scalar("SELECT ClaimSubmittedDate FROM RepairOrder WHERE RONum = @p0 AND ROOpenDate > @p1", ro, earlier));
             }
+            Assert.Equal("P", Scalar("SELECT ROStatus FROM RepairOrder WHERE RONum = @p0 AND ROOpenDate = @p1", ros[0], earlier));
+            // The vehicle is the OEM's own.
+            Assert.Matches("OtherOEMVehicle[^>]*>0<", File.ReadAllText(XmlFileNames.ProcessRepairOrder));
         }
 
         [Fact]

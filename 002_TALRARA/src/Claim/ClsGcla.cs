@@ -379,18 +379,18 @@ namespace TALRARA.Claim
 
             #region OtherOEMVehicle
 
-            // Writes 0 when the flag is true and 1 when it is false.
+            // Writes 1 when the flag is true and 0 when it is false.
             if (_OtherOEMVehicle == true)
             {
                 writer.WriteStartElement("OtherOEMVehicle", "http://www.gm.com/2006/GWM");
 
-                writer.WriteValue(0);
+                writer.WriteValue(1);
                 writer.WriteEndElement();
             }
             else
             {
                 writer.WriteStartElement("OtherOEMVehicle", "http://www.gm.com/2006/GWM");
-                writer.WriteValue(1);
+                writer.WriteValue(0);
                 writer.WriteEndElement();
             }
 

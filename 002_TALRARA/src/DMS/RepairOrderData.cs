@@ -1784,13 +1784,20 @@ namespace TALRARA.DMS
 
         internal static void SetRepairOrderStatus(string ronum)
         {
-            SqlParameter[] roParm = { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum) };
-            // The status column is aliased to Repair_Download_Status because GetRepairOrderStatus
-            // reads that column name.
-            DataTable dt = MSSQLDbHelper.ExecuteDataTable("SELECT [jobnum], [status] AS [Repair_Download_Status] FROM [repairorderjob] WHERE [ronum]=@RONUM", roParm);
-            string rostatus = GetRepairOrderStatus(dt);
-            SqlParameter[] p = { MSSQLDbHelper.CreateSqlParameter("@ROSTATUS", SqlDbType.VarChar, 1, rostatus) };
-            MSSQLDbHelper.ExecuteSqlUpdate("repairorder", p, roParm);
+            // Orders of other dealers or open dates may share the number, so each one takes the
+            // status of its own jobs.
+            foreach (DataRow ro in MSSQLDbHelper.ExecuteDataTable("SELECT [roopendate], [bac] FROM [repairorder] WHERE [ronum]=@RONUM", new[] { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum) }).Rows)
+            {
+                SqlParameter[] roParm = { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum),
+                                          MSSQLDbHelper.CreateSqlParameter("@ROOpenDate", SqlDbType.DateTime, 0, ro["roopendate"]),
+                                          MSSQLDbHelper.CreateSqlParameter("@BAC", SqlDbType.VarChar, 11, ro["bac"]) };
+                // The status column is aliased to Repair_Download_Status because GetRepairOrderStatus
+                // reads that column name.
+                DataTable dt = MSSQLDbHelper.ExecuteDataTable("SELECT [jobnum], [status] AS [Repair_Download_Status] FROM [repairorderjob] WHERE [ronum]=@RONUM AND [roopendate]=@ROOpenDate AND [bac]=@BAC", roParm);
+                string rostatus = GetRepairOrderStatus(dt);
+                SqlParameter[] p = { MSSQLDbHelper.CreateSqlParameter("@ROSTATUS", SqlDbType.VarChar, 1, rostatus) };
+                MSSQLDbHelper.ExecuteSqlUpdate("repairorder", p, roParm);
+            }
         }
 
         /// <summary>
