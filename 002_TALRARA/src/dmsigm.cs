@@ -403,6 +403,7 @@ namespace TALRARA
                 
                 dt.Rows.Add( dr );
             }
+            dr_sql.Close();
             dt.EndLoadData();
             _RoListMSSQL = dt.Copy();
 
