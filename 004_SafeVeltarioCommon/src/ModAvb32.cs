@@ -93,11 +93,11 @@ namespace Safe.Veltario.Common
         [DllImport("avb32.dll", EntryPoint = "AVBfree", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
         private static extern Int16 _AVBfree(Int16 FileNum);
         /// <summary>
-        /// Dstr travels as an in-only ANSI copy, so the managed string passed in is not updated by
-        /// this call.
+        /// Dstr is an ANSI buffer that the library fills with the record, so its capacity must hold
+        /// Length characters.
         /// </summary>
         [DllImport("avb32.dll", EntryPoint = "AVBget", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-        private static extern Int16 _AVBget(string Dstr, Int16 FileNum, Int16 Length);
+        private static extern Int16 _AVBget(StringBuilder Dstr, Int16 FileNum, Int16 Length);
         [DllImport("avb32.dll", EntryPoint = "AVBgetfiles", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
         private static extern Int16 _AVBgetfiles(Int16 Avbnum, string Hstr);
         [DllImport("avb32.dll", EntryPoint = "AVBhost", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
@@ -395,7 +395,7 @@ namespace Safe.Veltario.Common
             lock (SyncLock) { return _AVBfree(fileNum); }
         }
 
-        public static Int16 AVBget(string Dstr, Int16 fileNum, Int16 length)
+        public static Int16 AVBget(StringBuilder Dstr, Int16 fileNum, Int16 length)
         {
             lock (SyncLock) { return _AVBget(Dstr, fileNum, length); }
         }
