@@ -1784,11 +1784,12 @@ namespace TALRARA.DMS
 
         internal static void SetRepairOrderStatus(string ronum)
         {
+            SqlParameter[] numParm = { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum) };
             // Orders of other dealers or open dates may share the number, so each one takes the
             // status of its own jobs.
-            foreach (DataRow ro in MSSQLDbHelper.ExecuteDataTable("SELECT [roopendate], [bac] FROM [repairorder] WHERE [ronum]=@RONUM", new[] { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum) }).Rows)
+            foreach (DataRow ro in MSSQLDbHelper.ExecuteDataTable("SELECT [roopendate], [bac] FROM [repairorder] WHERE [ronum]=@RONUM", numParm).Rows)
             {
-                SqlParameter[] roParm = { MSSQLDbHelper.CreateSqlParameter("@RONUM", SqlDbType.VarChar, 20, ronum),
+                SqlParameter[] roParm = { numParm[0],
                                           MSSQLDbHelper.CreateSqlParameter("@ROOpenDate", SqlDbType.DateTime, 0, ro["roopendate"]),
                                           MSSQLDbHelper.CreateSqlParameter("@BAC", SqlDbType.VarChar, 11, ro["bac"]) };
                 // The status column is aliased to Repair_Download_Status because GetRepairOrderStatus
